@@ -1,0 +1,10 @@
+namespace SavexDefs
+{
+    public static class SetupDLL
+	{
+        public const string PMSR_UPDATE_MUTEX_NAME = "EVTENIA_PUREMESSAGE_PMSR_UPDATE";
+        public const string PMSR_UPDATE_MUTEX_ACQUIRED_EVENT_NAME = "EVTENIA_PUREMESSAGE_ACQUIRED_EVENT";
+        public const string PMSR_UPDATE_MUTEX_COMPLETED_EVENT_NAME = "EVTENIA_PUREMESSAGE_COMPLETED_EVENT";
+        public const string PMSR_UPDATE_MUTEX_RELEASED_EVENT_NAME = "EVTENIA_PUREMESSAGE_RELEASED_EVENT";
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.InteropServices;
+using PMPolicyEngineLib;
+using Microsoft.Exchange.Data.Mime;
+using Microsoft.Exchange.Data.Common.NatUtility;
+using Microsoft.Exchange.Data;
+using Microsoft.Exchange.Data.Encoding;
+using Microsoft.Exchange.Data.Mime.Encoders;
+using Microsoft.Exchange.Data.Transport;
+using Microsoft.Exchange.Data.Transport.Email;
+using Microsoft.Exchange.Data.Transport.Network;
+using Microsoft.Exchange.Data.Transport.Routing;
+using Evtenia.Utils.Trace;
+
+namespace PME12Wrapper
+{
+	[Guid("EFCD7A31-144B-4d1f-B913-3F94DA828567")]
+	public class E12Factory : IE12Factory
+	{
+    void IE12Factory.GetWrapper(System.Object oMimeDocument, out PMPolicyEngineLib.IPMMessage OutputPMDNMessage)
+    {
+      OutputPMDNMessage = null;
+
+      E12Message pmDNMessage = new E12Message();
+      ((IE12Message)pmDNMessage).InitialiseMessage(oMimeDocument);
+
+      OutputPMDNMessage = pmDNMessage;  
+    }
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Evtenia.Utils.Certificate
+{
+    public interface ICryptContextFactory
+    {
+        ICryptContext CreateCryptContext(String keyContainerName);
+    }
+}

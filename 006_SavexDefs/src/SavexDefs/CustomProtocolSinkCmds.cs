@@ -1,0 +1,9 @@
+using System;
+
+namespace SavexDefs
+{
+  public static class CustomProtocolSinkCmds
+  {
+    public const String SVX_CONNECT_COMMAND = "PMCONNECT";
+  }
+}

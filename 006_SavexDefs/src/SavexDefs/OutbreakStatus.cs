@@ -1,0 +1,14 @@
+namespace SavexDefs
+{
+  public static class OutbreakStatus
+  {
+    // ***************************************************************************
+    // ***     !!!!! Any changes here must be co-ordinated with VC++ code. !!!!!
+    public enum SVX_OUTBREAK_STATUS
+    {
+      OUTBREAK_NOT_PRESENT = 0, //No outbreak status files found
+      OUTBREAK_PRESENT = 1,     //Outbreak status files found
+      OUTBREAK_CHECK_DISABLED = 2 //Outbreak checking should be disabled
+    };
+  }
+}
