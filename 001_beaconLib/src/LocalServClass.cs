@@ -6,7 +6,7 @@ namespace beaconLib
 {
 	[ComImport, Guid("79E20FEE-F91E-4C94-9035-2151B7F11B55"), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("beaconLib._ILocalServEvents\0\0")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class LocalServClass : _ILocalServEvents_Event, ILocalServ, LocalServ
+	public partial class LocalServClass : _ILocalServEvents_Event, ILocalServ, LocalServ
 	{
 		// Methods
 		[MethodImpl(MethodImplOptions.InternalCall)]

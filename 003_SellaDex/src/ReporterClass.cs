@@ -9,7 +9,7 @@ namespace SellaDex
     [Guid("7F3FEC76-6097-45CF-A222-9CE4E820695B")]
     [ComSourceInterfaces(typeof(_IReporterEvents))]
     [ComImport()]
-    public class ReporterClass : IReporter, Reporter, _IReporterEvents_Event
+    public partial class ReporterClass : IReporter, Reporter, _IReporterEvents_Event
     {
         
         /// <summary>

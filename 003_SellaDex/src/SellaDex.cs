@@ -6,7 +6,7 @@ namespace SellaDex
     using System.Runtime.InteropServices;
 
     [TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("SellaDex._IEvteniaLogSinkEvents\0\0"), Guid("50FF9D20-5DDA-404D-AA38-EE0E73988358"), ComImport()]
-    public class EvteniaLogSinkClass : IEvteniaLogSink, EvteniaLogSink, _IEvteniaLogSinkEvents_Event
+    public class EvteniaLogSinkClass : IEvteniaLogSink, EvteniaLogSink
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(1)]

@@ -222,7 +222,6 @@ namespace SellaDex
         
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

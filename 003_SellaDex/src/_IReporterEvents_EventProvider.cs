@@ -163,7 +163,6 @@ namespace SellaDex
         
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -1,5 +1,5 @@
 using System;
-using Evtenia.Utils.Trace;
+using static Evtenia.Utils.Trace;
 
 
 namespace Evtenia.Utils
