@@ -73,6 +73,26 @@ namespace autoconfigLib
             SetString(name, value ? "1" : "0");
         }
 
+        /// <summary>This element's XML; setting it replaces the element's content (a standalone object takes the new document).</summary>
+        protected string ElementXml
+        {
+            get { return m_element.OuterXml; }
+            set
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(value);
+                if (m_element == m_element.OwnerDocument.DocumentElement)
+                {
+                    Rebind(doc.DocumentElement);
+                    return;
+                }
+                m_element.RemoveAll();
+                m_children.Clear();
+                foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+                    m_element.AppendChild(m_element.OwnerDocument.ImportNode(node, true));
+            }
+        }
+
         /// <summary>The sub-object stored in element <paramref name="name"/>; the same object each time.</summary>
         protected T Child<T>(string name, Func<XmlElement, T> make) where T : ConfigView
         {
@@ -97,16 +117,33 @@ namespace autoconfigLib
             return items.ToArray();
         }
 
-        /// <summary>Writes the items (views made by this library) into list element <paramref name="name"/>.</summary>
+        /// <summary>Writes the items (views made by this library) into list element <paramref name="name"/>.
+        /// An item already in this document keeps its element (so objects the caller holds stay live); a new
+        /// standalone item is bound to its copy in the document; an item of another document is copied.</summary>
         protected void SetArray(string name, object value)
         {
             XmlElement list = Field(name, true);
-            List<XmlNode> copies = new List<XmlNode>();
+            List<XmlNode> nodes = new List<XmlNode>();
+            List<KeyValuePair<ConfigView, XmlElement>> rebind = new List<KeyValuePair<ConfigView, XmlElement>>();
             foreach (object item in (object[])value ?? new object[0])
-                copies.Add(m_element.OwnerDocument.ImportNode(((ConfigView)item).m_element, true));
+            {
+                ConfigView view = (ConfigView)item;
+                XmlElement e = view.m_element;
+                if (e.ParentNode == list && !nodes.Contains(e))
+                {
+                    nodes.Add(e);
+                    continue;
+                }
+                XmlElement copy = (XmlElement)m_element.OwnerDocument.ImportNode(e, true);
+                nodes.Add(copy);
+                if (e == e.OwnerDocument.DocumentElement)
+                    rebind.Add(new KeyValuePair<ConfigView, XmlElement>(view, copy));
+            }
             list.RemoveAll();
-            foreach (XmlNode copy in copies)
-                list.AppendChild(copy);
+            foreach (XmlNode node in nodes)
+                list.AppendChild(node);
+            foreach (KeyValuePair<ConfigView, XmlElement> pair in rebind)
+                pair.Key.Rebind(pair.Value);
         }
 
         /// <summary>A list of plain strings (e.g. domains, extensions).</summary>

@@ -3,7 +3,7 @@ using System.IdentityModel.Selectors;
 using System.IdentityModel.Tokens;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using Trace;
+using static Evtenia.Utils.Trace;
 
 namespace Evtenia.Utils.Certificate
 {
