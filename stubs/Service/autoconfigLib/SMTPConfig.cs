@@ -6,7 +6,17 @@ namespace autoconfigLib
     public interface ISMTPConfig
     {
         string XML { get; set; }
+        IAntiSpamSettings AntiSpamSettings { get; }
+        AntiVirusSettings AntiVirusSettings { get; }
         IBlockList BlockList { get; }
+        object ContentScanSettings { get; }
+        object DisclaimerSettings { get; }
+        IEndUserQuarConfig EndUserQuarConfig { get; }
+        IInboundPolicies InboundPolicies { get; }
+        OutboundPolicies OutboundPolicies { get; }
+        InternalPolicies InternalPolicies { get; }
+        IMessageTaggingConfig MessageTaggingConfig { get; }
+        object TrustedRelays { get; }
     }
 
     [CoClass(typeof(SMTPConfigClass))]
@@ -15,6 +25,16 @@ namespace autoconfigLib
     public class SMTPConfigClass : ConfigDocument, ISMTPConfig, SMTPConfig
     {
         public SMTPConfigClass() : base("SMTPConfig") { }
+        public IAntiSpamSettings AntiSpamSettings { get { return Child("AntiSpamSettings", e => new AntiSpamSettingsClass(e)); } }
+        public AntiVirusSettings AntiVirusSettings { get { return Child("AntiVirusSettings", e => new AntiVirusSettingsClass(e)); } }
         public IBlockList BlockList { get { return Child("BlockList", e => new BlockListClass(e)); } }
+        public object ContentScanSettings { get { return Child("ContentScanSettings", e => new ContentScanSettingsClass(e)); } }
+        public object DisclaimerSettings { get { return Child("DisclaimerSettings", e => new DisclaimerSettingsClass(e)); } }
+        public IEndUserQuarConfig EndUserQuarConfig { get { return Child("EndUserQuarConfig", e => new EndUserQuarConfigClass(e)); } }
+        public IInboundPolicies InboundPolicies { get { return Child("InboundPolicies", e => new InboundPoliciesClass(e)); } }
+        public OutboundPolicies OutboundPolicies { get { return Child("OutboundPolicies", e => new OutboundPoliciesClass(e)); } }
+        public InternalPolicies InternalPolicies { get { return Child("InternalPolicies", e => new InternalPoliciesClass(e)); } }
+        public IMessageTaggingConfig MessageTaggingConfig { get { return Child("MessageTaggingConfig", e => new MessageTaggingConfigClass(e)); } }
+        public object TrustedRelays { get { return Child("TrustedRelays", e => new TrustedRelaysClass(e)); } }
     }
 }

@@ -58,7 +58,7 @@ namespace Evtenia.PureMessage.IMC
                                 Trace.LogInf("Created registration web service host");
 
                                 WSHttpBinding binding = new WSHttpBinding();
-                                m_registrationWebSvcHost.AddServiceEndpoint(typeof(IRegistration), binding, "");
+                                m_registrationWebSvcHost.AddServiceEndpoint(typeof(IRegistration), MonoRuntime.Http(binding), "");
                                 Trace.LogInf("Added service endpoint to registration web service host");
 
                                 m_registrationWebSvcHost.Open();
@@ -66,7 +66,7 @@ namespace Evtenia.PureMessage.IMC
 
                                 break;
                             }
-                            catch (AddressAlreadyInUseException)
+                            catch (Exception e) when (e is AddressAlreadyInUseException || MonoRuntime.IsMono && e is System.Net.Sockets.SocketException)
                             {
                                 Trace.LogInf(string.Format("Port {0} is busy", iPort));
                             }
@@ -173,7 +173,7 @@ namespace Evtenia.PureMessage.IMC
                     binding.Security.Message.ClientCredentialType = MessageCredentialType.Certificate;
                     Uri uri = new Uri(m_registrationWebSvc.GetDasboardServiceLocation());
                     EndpointIdentity identity = EndpointIdentity.CreateDnsIdentity("EvteniaManagementConsoleFrontEnd");
-                    client = new ReceiverClient(binding, new EndpointAddress(uri, identity));
+                    client = new ReceiverClient(MonoRuntime.Http(binding), new EndpointAddress(uri, identity));
                     client.ClientCredentials.ClientCertificate.Certificate = m_registrationWebSvc.GetPMPrivateKeyCertificate();
                     client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
                     client.ClientCredentials.ServiceCertificate.Authentication.CustomCertificateValidator = new CustomX509CertificateValidator(m_registrationWebSvc.GetAppServerPublicKeyCertificate());
@@ -300,6 +300,7 @@ namespace Evtenia.PureMessage.IMC
                     m_Event = new EventWaitHandle(false, EventResetMode.AutoReset);
                     Trace.LogInf("Create thread");
                     m_Thread = new Thread(new ParameterizedThreadStart(ThreadProc));
+                    m_Thread.IsBackground = true;
                     Trace.LogInf("Start thread");
                     m_Thread.Start(this);
                     Trace.LogInf("Construction successful");

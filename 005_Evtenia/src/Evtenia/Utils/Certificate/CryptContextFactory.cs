@@ -4,7 +4,7 @@ namespace Evtenia.Utils.Certificate
     {
         public ICryptContext CreateCryptContext(string keyContainerName)
         {
-            return new CryptContext(keyContainerName);
+            return Evtenia.Utils.IMC.MonoRuntime.IsMono ? (ICryptContext)new ManagedCryptContext(keyContainerName) : new CryptContext(keyContainerName);
         }
     }
 }

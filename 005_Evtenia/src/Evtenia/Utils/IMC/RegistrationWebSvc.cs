@@ -69,7 +69,7 @@ namespace Evtenia.Utils.IMC
 
                     RegistryKey imcRegKey = null;
 
-                    imcRegKey = imcParent.CreateSubKey("IMC", RegistryKeyPermissionCheck.ReadWriteSubTree, imcRegKeySecurity);
+                    imcRegKey = imcParent.CreateSubKey("IMC", RegistryKeyPermissionCheck.ReadWriteSubTree, MonoRuntime.IsMono ? null : imcRegKeySecurity);
                     imcParent.Close();
                     Trace.LogInf(String.Format("Opened/created MMEx\\xxx\\IMC registry key successfully"));
 
@@ -130,8 +130,15 @@ namespace Evtenia.Utils.IMC
                         // Restore the key into the public key cert. This is done because X509Certificate2.PrivateKey is not serializable.
                         System.Security.Cryptography.AsymmetricAlgorithm key = System.Security.Cryptography.AsymmetricAlgorithm.Create();
                         key.FromXmlString(pmPrivKey);
-                        m_pmPrivateKeyCert = new X509Certificate2(m_pmPublicKeyCert.GetRawCertData());
-                        m_pmPrivateKeyCert.PrivateKey = key;
+                        if (MonoRuntime.IsMono)
+                        {
+                            m_pmPrivateKeyCert = ManagedCryptContext.CertificateWithKey(m_pmPublicKeyCert.GetRawCertData(), key);
+                        }
+                        else
+                        {
+                            m_pmPrivateKeyCert = new X509Certificate2(m_pmPublicKeyCert.GetRawCertData());
+                            m_pmPrivateKeyCert.PrivateKey = key;
+                        }
                         Trace.LogInf("Product private key certificate restored successfully");
                     }
 
@@ -258,7 +265,7 @@ namespace Evtenia.Utils.IMC
                             //
                             EndpointIdentity identity = EndpointIdentity.CreateDnsIdentity("EvteniaManagementConsoleFrontEnd");
 
-                            ServiceLocatorClient client = new ServiceLocatorClient(ws,
+                            ServiceLocatorClient client = new ServiceLocatorClient(MonoRuntime.Http(ws),
                                 new EndpointAddress(uri, identity));
 
                             client.ClientCredentials.ClientCertificate.Certificate = m_pmPrivateKeyCert;
@@ -326,6 +333,11 @@ namespace Evtenia.Utils.IMC
         {
             try
             {
+                if (MonoRuntime.IsMono)
+                {
+                    Thread.CurrentPrincipal = MonoRuntime.LoopbackInvoker();
+                }
+
                 if (Thread.CurrentPrincipal.Identity.IsAuthenticated == false)
                 {
                     throw new System.Security.SecurityException("Invoker is not authenticated");
@@ -351,7 +363,7 @@ namespace Evtenia.Utils.IMC
                         domain = Domain.GetComputerDomain();
                         Trace.LogInf("Machine in a domain");
                     }
-                    catch (ActiveDirectoryObjectNotFoundException)
+                    catch (Exception e) when (e is ActiveDirectoryObjectNotFoundException || MonoRuntime.IsMono && e is NotImplementedException)
                     {
                         Trace.LogInf("Machine in a workgroup");
                     }
