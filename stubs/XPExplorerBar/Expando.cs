@@ -166,6 +166,7 @@ namespace XPExplorerBar
         private int m_expandedHeight = 100;
         private bool m_initialising;
         private bool m_headerHot;
+        private Font m_titleFont;
 
         public Expando()
         {
@@ -174,7 +175,6 @@ namespace XPExplorerBar
             m_customSettings = new ExpandoInfo(this);
             m_customHeaderSettings = new HeaderInfo(this);
             m_items = new ItemCollection(this);
-            Font = new Font(Control.DefaultFont, FontStyle.Bold);
             Size = new Size(185, m_expandedHeight);
         }
 
@@ -361,7 +361,9 @@ namespace XPExplorerBar
 
             // title and the open/close arrow
             Rectangle titleRect = new Rectangle(8, 0, Math.Max(Width - 8 - HeaderHeight, 0), HeaderHeight);
-            TextRenderer.DrawText(g, Text, Font, titleRect, m_customHeaderSettings.NormalTitleColor,
+            if (m_titleFont == null || !m_titleFont.FontFamily.Equals(Font.FontFamily) || m_titleFont.Size != Font.Size)
+                m_titleFont = new Font(Font, FontStyle.Bold);
+            TextRenderer.DrawText(g, Text, m_titleFont, titleRect, m_customHeaderSettings.NormalTitleColor,
                                   TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
 
             int cx = Width - HeaderHeight / 2 - 4;

@@ -141,7 +141,9 @@ namespace XPExplorerBar
                 expando.SetBounds(Margin_ + AutoScrollPosition.X, y, width, expando.Height);
                 y += expando.Height + Spacing;
             }
-            AutoScrollMinSize = new Size(0, y - AutoScrollPosition.Y - Spacing + Margin_);
+            Size minSize = new Size(0, y - AutoScrollPosition.Y - Spacing + Margin_);
+            if (AutoScrollMinSize != minSize)
+                AutoScrollMinSize = minSize;
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)
