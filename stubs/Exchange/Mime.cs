@@ -343,12 +343,14 @@ namespace Microsoft.Exchange.Data.Mime
             Write(stream, sb.ToString());
             stream.Write(m_content, 0, m_content.Length);
             if (m_boundary == null) return;
+            bool first = m_content.Length == 0;
             foreach (MimeNode child in Children)
             {
-                Write(stream, "\r\n--" + m_boundary + "\r\n");
+                Write(stream, (first ? "--" : "\r\n--") + m_boundary + "\r\n");
+                first = false;
                 ((MimePart)child).WriteTo(stream);
             }
-            Write(stream, "\r\n--" + m_boundary + "--");
+            Write(stream, (first ? "--" : "\r\n--") + m_boundary + "--");
             stream.Write(m_epilogue, 0, m_epilogue.Length);
         }
 

@@ -1,16 +1,15 @@
 // Stand-in for the service's SavexSrvcLib (the service manager object), the part the Exchange agents call:
-// whether a job is enabled (the service's HKLM\SOFTWARE\Evtenia\MMEx\<job>ScanEnabled value, enabled when unset)
-// and the mail sender manager (MailSendingLib.cs).
+// whether a job is enabled and the mail sender manager (MailSendingLib.cs).
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.Win32;
 
 namespace SavexSrvcLib
 {
+    /// <summary>A job's state; the values are those of SavexDefs.JobStatus.SVX_JOB_STATUS.</summary>
     public enum FilterSrvcState
     {
-        FilterSrvcStateStopped = 0,
-        FilterSrvcStateRunning = 1
+        FilterSrvcStateStopped = 1,
+        FilterSrvcStateRunning = 2
     }
 
     public partial interface ISavex
@@ -22,12 +21,10 @@ namespace SavexSrvcLib
     [Guid("0A1B2C3D-0000-4000-8000-5A7E0000E001")]
     public partial class SavexMgrClass : ISavex
     {
+        /// <summary>Whether the job runs (the state StartJob/StopJob keep, SavexSrvcLib.cs).</summary>
         public bool IsJobEnabled(string jobName)
         {
-            string value = jobName == SavexDefs.JobName.SAVEX_SMTP_JOBNAME
-                ? SavexDefs.Registry.SAVEX_SMTP_SCAN_ENABLED_VALUE : SavexDefs.Registry.SAVEX_STORE_SCAN_ENABLED_VALUE;
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SavexDefs.Registry.SAVEX_ROOT_REGKEY))
-                return key == null || Convert.ToInt32(key.GetValue(value, 1)) != 0;
+            return Jobs.GetState(jobName) == SavexDefs.JobStatus.SVX_JOB_STATUS.SVX_JOB_STATE_RUNNING;
         }
 
         public object GetMailSenderMgr()

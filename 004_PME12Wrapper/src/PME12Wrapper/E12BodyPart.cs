@@ -3,10 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using PMPolicyEngineLib;
 using Microsoft.Exchange.Data.Mime;
-using Microsoft.Exchange.Data.Common.NatUtility;
-using Microsoft.Exchange.Data.Encoding;
-using Microsoft.Exchange.Data.Mime.Encoders;
-using Evtenia.Utils.Trace;
+using static Evtenia.Utils.Trace;
 using Microsoft.Exchange.Data.Transport; 
 
 namespace PME12Wrapper
@@ -75,7 +72,6 @@ namespace PME12Wrapper
             }
             while (prm != null);
           }
-          else
             hdr.AppendChild(new MimeParameter(strName, strValue));
         }
       }

@@ -2,10 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using PMPolicyEngineLib;
 using Microsoft.Exchange.Data.Mime;
-using Microsoft.Exchange.Data.Common.NatUtility;
-using Microsoft.Exchange.Data.Encoding;
-using Microsoft.Exchange.Data.Mime.Encoders;
-using Evtenia.Utils.Trace;
+using static Evtenia.Utils.Trace;
 using Microsoft.Exchange.Data.Transport; 
 
 namespace PME12Wrapper

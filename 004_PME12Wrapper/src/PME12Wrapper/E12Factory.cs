@@ -2,15 +2,11 @@ using System;
 using System.Runtime.InteropServices;
 using PMPolicyEngineLib;
 using Microsoft.Exchange.Data.Mime;
-using Microsoft.Exchange.Data.Common.NatUtility;
 using Microsoft.Exchange.Data;
-using Microsoft.Exchange.Data.Encoding;
-using Microsoft.Exchange.Data.Mime.Encoders;
 using Microsoft.Exchange.Data.Transport;
 using Microsoft.Exchange.Data.Transport.Email;
-using Microsoft.Exchange.Data.Transport.Network;
 using Microsoft.Exchange.Data.Transport.Routing;
-using Evtenia.Utils.Trace;
+using static Evtenia.Utils.Trace;
 
 namespace PME12Wrapper
 {

@@ -1,6 +1,6 @@
 using ProtocolProcessor;
 
-using Evtenia.Utils.Trace;
+using Evtenia.Utils; using static Evtenia.Utils.Trace;
 
 using System;
 using Microsoft.Exchange.Data.Transport.Smtp;
@@ -32,7 +32,7 @@ namespace PmE12Protocol
                 }
                 catch(Exception ex)
                 {
-                    Evtenia.Utils.Trace.Trace.LogException(ex);
+                    Evtenia.Utils.Trace.LogException(ex);
                 }
             }
 
@@ -51,7 +51,7 @@ namespace PmE12Protocol
                 }
                 catch (Exception ex)
                 {
-                    Evtenia.Utils.Trace.Trace.LogException(ex);
+                    Evtenia.Utils.Trace.LogException(ex);
                 }
             }
         }

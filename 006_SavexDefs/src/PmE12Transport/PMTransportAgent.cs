@@ -1,6 +1,6 @@
 using RoutingProcessor;
 
-using Evtenia.Utils.Trace;
+using Evtenia.Utils; using static Evtenia.Utils.Trace;
 
 using System.IO;
 using Microsoft.Exchange.Data;

@@ -1,5 +1,5 @@
 using MMRotLib;
-using Evtenia.Utils.Trace;
+using Evtenia.Utils; using static Evtenia.Utils.Trace;
 using RoutingProcessor;
 
 using System;
