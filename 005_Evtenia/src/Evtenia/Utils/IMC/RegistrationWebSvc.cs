@@ -49,27 +49,31 @@ namespace Evtenia.Utils.IMC
                     // and the local administrators full control.
                     RegistrySecurity imcRegKeySecurity = new RegistrySecurity();
 
-                    RegistryAccessRule rule = new RegistryAccessRule(new NTAccount(@"EvteniaPureMessage"),
-                        RegistryRights.QueryValues |
-                        RegistryRights.SetValue |
-                        RegistryRights.CreateSubKey |
-                        RegistryRights.EnumerateSubKeys |
-                        RegistryRights.Notify |
-                        RegistryRights.ReadPermissions,
-                        InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
-                    imcRegKeySecurity.AddAccessRule(rule);
-                    Trace.LogInf("Service user registry access rule created successfully");
+                    // Mono can't map NT accounts to SIDs: there the key keeps the access of Mono's registry.
+                    if (!MonoRuntime.IsMono)
+                    {
+                        RegistryAccessRule rule = new RegistryAccessRule(new NTAccount(@"EvteniaPureMessage"),
+                            RegistryRights.QueryValues |
+                            RegistryRights.SetValue |
+                            RegistryRights.CreateSubKey |
+                            RegistryRights.EnumerateSubKeys |
+                            RegistryRights.Notify |
+                            RegistryRights.ReadPermissions,
+                            InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
+                        imcRegKeySecurity.AddAccessRule(rule);
+                        Trace.LogInf("Service user registry access rule created successfully");
 
-                    SecurityIdentifier administratorsIdentity = new SecurityIdentifier(WellKnownSidType.BuiltinAdministratorsSid, new SecurityIdentifier(WellKnownSidType.LocalSid, null));
-                    rule = new RegistryAccessRule(administratorsIdentity, RegistryRights.FullControl,
-                InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
-                    imcRegKeySecurity.AddAccessRule(rule);
-                    imcRegKeySecurity.SetOwner(administratorsIdentity);
-                    Trace.LogInf("Local administrators registry access rule created successfully");
+                        SecurityIdentifier administratorsIdentity = new SecurityIdentifier(WellKnownSidType.BuiltinAdministratorsSid, new SecurityIdentifier(WellKnownSidType.LocalSid, null));
+                        rule = new RegistryAccessRule(administratorsIdentity, RegistryRights.FullControl,
+                    InheritanceFlags.ContainerInherit, PropagationFlags.None, AccessControlType.Allow);
+                        imcRegKeySecurity.AddAccessRule(rule);
+                        imcRegKeySecurity.SetOwner(administratorsIdentity);
+                        Trace.LogInf("Local administrators registry access rule created successfully");
+                    }
 
                     RegistryKey imcRegKey = null;
 
-                    imcRegKey = imcParent.CreateSubKey("IMC", RegistryKeyPermissionCheck.ReadWriteSubTree, MonoRuntime.IsMono ? null : imcRegKeySecurity);
+                    imcRegKey = imcParent.CreateSubKey("IMC", RegistryKeyPermissionCheck.ReadWriteSubTree, imcRegKeySecurity);
                     imcParent.Close();
                     Trace.LogInf(String.Format("Opened/created MMEx\\xxx\\IMC registry key successfully"));
 
