@@ -141,7 +141,7 @@ namespace PMAdminControls
 					}
 					
 					try {
-						LogSink.SetValuesAndStrings (valuepairs, SellaDex.SLS_ITEM_CHANGE_METHOD.SLS_ICM_ABSOLUTE);
+						LogSink.SetValuesAndStrings (valuepairs, SellaDex.SLS_ITEM_CHANGE_METHOD.SLS_ITEM_SET_VALUE);
 					} catch {
 					}
 				}

@@ -2,7 +2,7 @@ using System;
 
 namespace PMAdminControls
 {
-    interface BusinessObject<PerServerAdditionalData> where PerServerAdditionalData : ICloneable, new()
+    interface BusinessObject<PerServerAdditionalData>
     {
         ServerListData<PerServerAdditionalData> Owner { get; set; }
     }

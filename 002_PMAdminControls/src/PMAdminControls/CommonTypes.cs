@@ -12,14 +12,17 @@ namespace PMAdminControls
     {
         AddReplace = 0,
         StringRegex = 1,
-        OkCancel = 2
+        OkCancel = 2,
+        AddReplaceList = AddReplace
     }
 
     public enum ECombo_Init
     {
         eCBInitEnableIffNonEmpty = 1,
         eCBInitEnableIffMultiple = 2,
-        eCBInitSelectFirstItem = 4
+        eCBInitSelectFirstItem = 4,
+        eCBInitSelectFirst = eCBInitSelectFirstItem,
+        eCBInitEnableAlways = 8
     }
 
     public enum FileFilters
@@ -61,6 +64,7 @@ namespace PMAdminControls
     public enum SVX_SCAN_PAGE_TYPE
     {
         Exchange = 0,
-        Antivirus = 1
+        Antivirus = 1,
+        ExchangeStore = Exchange
     }
 }

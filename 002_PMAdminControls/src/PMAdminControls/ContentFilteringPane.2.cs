@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using PMAdminControls.CustomControls;
-using RuleEngine;
-using EvteniaLogger;
 
 namespace PMAdminControls
 {

@@ -15,12 +15,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using Evtenia;
-using Evtenia.Utils.CommandLineHandler;
-using Evtenia.Utils.RegistryAccess;
-using Evtenia.Utils.WMI;
 using Evtenia.Utils;
-using Evtenia.Utils.IO;
-using Evtenia.Utils.GuiCommon;
 
 using PMAdminControls.Properties;
 using PMAdminControls.CustomControls;

@@ -11,11 +11,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PMAdminControls.AdminManager;
+using static PMAdminControls.AdminManager;
 using autoconfigLib;
 using PMAdminControls.CustomControls;
 using PMAdminControls.Utils;
-using PMAdminControls.ManageUserTab;
 namespace PMAdminControls
 {
     public partial class ContentFilteringPane: System.Windows.Forms.UserControl,IResultPane

@@ -15,7 +15,6 @@ using PMSnapinLib;
 using XPExplorerBar;
 using PMAdminControls.CustomControls;
 using autoconfigLib;
-using PMAdminControls.ResourceHelp;
 using System.Runtime.InteropServices;
 
 namespace PMAdminControls

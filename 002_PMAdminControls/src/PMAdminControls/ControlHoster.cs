@@ -64,7 +64,7 @@ namespace PMAdminControls
                 else
                 {
                     Guid g = new Guid(sClsidControl);
-                    object o = Activator.CreateInstance(Type.GetTypeFromCLSID(g));
+                    object o = Com.CreateObject(g, null);
                     control = (Control)o;
 
                     if (control is IResultPane)

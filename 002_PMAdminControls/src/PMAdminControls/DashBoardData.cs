@@ -5,7 +5,7 @@ namespace PMAdminControls
 {
     class DashBoardData : INotifyPropertyChanged
     {
-        public struct type_hider<T> { T inner; public static explicit operator T(type_hider<T> self) { return self.inner; } public static explicit operator type_hider<T>(T self) { type_hider<T> fake; fake.inner = self; return fake; } }
+        public struct type_hider<T> { T inner; public static explicit operator T(type_hider<T> self) { return self.inner; } public static implicit operator type_hider<T>(T self) { type_hider<T> fake; fake.inner = self; return fake; } }
         public event EventHandler MessageVolGraphDataChanged;
         System.Nullable<ulong>[] messageVolGraphData;
         public type_hider<System.Nullable<ulong>[]> MessageVolGraphData

@@ -34,7 +34,6 @@ namespace PMAdminControls
         private CheckBoxState _cbState = CheckBoxState.UncheckedNormal;
 
         //Adding an event for the checkbox if the header cell is clicked
-        public delegate void CheckBoxClickedHandler(bool state);
         public event CheckBoxClickedHandler OnCheckBoxClicked;
 
         //Changing the position of the check box a little bit

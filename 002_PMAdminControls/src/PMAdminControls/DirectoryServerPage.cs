@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using autoconfigLib;
-using configmanagerlib;
 using Evtenia.Utils;
 using PMAdminControls.Utils;
 using PMAdminControls.Properties;

@@ -17,7 +17,6 @@ using System.Windows.Forms;
 
 using PMAdminControls.CustomControls;
 using PMAdminControls.Utils;
-using PMAdminControls.Wizards;
 
 using autoconfigLib;
 using SavexSrvcLib;
@@ -331,10 +330,10 @@ namespace PMAdminControls
         /// </summary>
         private static StringCollection ComboStringValuesForAllOutbound()
         {
-            return new StringCollection ( new String[2]{
+            return new StringCollection {
                     Properties.Resources.SVX_DISCLAIMER_ADD_DISCLAIMER,
                     Properties.Resources.SVX_DISCLAIMER_DO_NOT_ADD_DISCLAIMER
-                } );
+                };
         }
 
         /// <summary>
@@ -353,10 +352,10 @@ namespace PMAdminControls
         /// </summary>
         private static StringCollection ComboStringValuesActionsWithoutAlerts()
         {
-                return new StringCollection ( new String[2]{
+                return new StringCollection {
                     Properties.Resources.SVX_DISCLAIMER_ADD_DISCLAIMER,
                     Properties.Resources.SVX_DISCLAIMER_DO_NOT_ADD_DISCLAIMER
-                } );
+                };
         }
 
         /// <summary>
@@ -364,9 +363,9 @@ namespace PMAdminControls
         /// </summary>
         private static StringCollection ComboStringValuesActionsWithProperties()
         {
-            return new StringCollection ( new String[1]{
+            return new StringCollection {
                     Properties.Resources.SVX_DISCLAIMER_ADD_DISCLAIMER
-                } );
+                };
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using autoconfigLib;
-using EvteniaLogger;
 
 namespace PMAdminControls
 {

@@ -26,12 +26,18 @@ namespace PMAdminControls
             
             InitializeComponent();
 
+            try
+            {
             IntPtr hmenu = GetSystemMenu(this.Handle, 0);
             int cnt = GetMenuItemCount(hmenu);
             RemoveMenu(hmenu, cnt - 1, MF_BYPOSITION | MF_DISABLED);
             RemoveMenu(hmenu, cnt - 2, MF_BYPOSITION | MF_DISABLED);
             
             DrawMenuBar(this.Handle);
+            }
+            catch (TypeLoadException) // no user32 (Mono): the system menu keeps its items
+            {
+            }
 
             progressBar1.Value = progressBar1.Minimum;
             this.Update();

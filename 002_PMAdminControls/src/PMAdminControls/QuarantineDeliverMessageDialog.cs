@@ -26,7 +26,7 @@ namespace PMAdminControls
 		private System.Windows.Forms.CheckBox chkAutomaticDelete;
 		private System.Windows.Forms.Button buttonHelp;
 		private IAdminManager m_iAdminManager;
-		private autoconfigLib.IAdminConfigProvider iAdminConfigProvider;
+		private IAdminConfigProvider iAdminConfigProvider;
 		string addresses = null;
 
 		public int options = 0;

@@ -3288,7 +3288,7 @@ namespace PMAdminControls
             // Get the changeable paths
             string subkey = @"Software\Microsoft\Internet Explorer\PageSetup";
 
-            RegistryKey PageSetupPath = Registry.CurrentUser.OpenSubKey(subkey, true);
+            RegistryKey PageSetupPath = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(subkey, true);
 
             // Value for footer identified as blank means no footer gets printed.
             if (set)

@@ -7,6 +7,7 @@ namespace PMAdminControls
     using System.Runtime.CompilerServices;
     using System.Threading;
     using autoconfigLib;
+    using Action = System.Action;
     using SavexDefs;
     using static Evtenia.Utils.Trace;
 
@@ -406,8 +407,8 @@ namespace PMAdminControls
             }
 
             public event EventHandler UpdateStatusChanged;
-            private UpdateStatus.SVX_UPDATE_STATUS updateStatus = UpdateStatus.SVX_UPDATE_STATUS.SVX_UPDATE_STATUS_IDLE;
-            public UpdateStatus.SVX_UPDATE_STATUS UpdateStatus
+            private SavexDefs.UpdateStatus.SVX_UPDATE_STATUS updateStatus = SavexDefs.UpdateStatus.SVX_UPDATE_STATUS.SVX_UPDATE_STATUS_IDLE;
+            public SavexDefs.UpdateStatus.SVX_UPDATE_STATUS UpdateStatus
             {
                 get
                 {

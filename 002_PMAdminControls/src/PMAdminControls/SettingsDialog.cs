@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using PMAdminControls.Utils;
 using PMAdminControls.Properties;
-using AdminManager;
 
 
 namespace PMAdminControls
@@ -284,7 +283,7 @@ namespace PMAdminControls
                     OnCancel(this, null);
                 }
             }
-            catch (LostServerConnectionException)
+            catch (AdminManager.LostServerConnectionException)
             {
             }
             catch (Exception ex)

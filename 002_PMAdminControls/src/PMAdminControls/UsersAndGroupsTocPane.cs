@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using PMSnapinLib;
-using PMAdmin;
 
 namespace PMAdminControls
 {

@@ -8,7 +8,8 @@ namespace SavexDefs
     {
       OUTBREAK_NOT_PRESENT = 0, //No outbreak status files found
       OUTBREAK_PRESENT = 1,     //Outbreak status files found
-      OUTBREAK_CHECK_DISABLED = 2 //Outbreak checking should be disabled
+      OUTBREAK_CHECK_DISABLED = 2, //Outbreak checking should be disabled
+      OUTBREAK_UNKNOWN = OUTBREAK_NOT_PRESENT //the console shows it as no outbreak
     };
   }
 }

@@ -150,7 +150,8 @@ namespace SavexDefs
         {
             SVX_SERVER_STATE_ERROR = 0,
             SVX_SERVER_STATE_WARNING,
-            SVX_SERVER_STATE_NORMAL
+            SVX_SERVER_STATE_NORMAL,
+            SVX_SERVER_STATUS_IDLE
         }
     }
 
@@ -164,7 +165,8 @@ namespace SavexDefs
             SVX_UPDATE_STATE_SUCCESS = 0,
             SVX_UPDATE_STATE_UNKNOWN,
             SVX_UPDATE_STATE_CANCELLED,
-            SVX_UPDATE_STATE_FAILED
+            SVX_UPDATE_STATE_FAILED,
+            SVX_UPDATE_STATUS_IDLE
         }
     }
 

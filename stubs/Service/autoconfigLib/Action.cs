@@ -6,23 +6,23 @@ using System.Xml;
 
 namespace autoconfigLib
 {
-    public interface IUserInfo
+    public partial interface IUserInfo
     {
         /// <summary>The directory object's id (PMDirAdapter.UserUidToString turns it into a name).</summary>
         string ID { get; set; }
     }
 
     [CoClass(typeof(UserInfoClass))]
-    public interface UserInfo : IUserInfo { }
+    public partial interface UserInfo : IUserInfo { }
 
-    public class UserInfoClass : ConfigView, IUserInfo, UserInfo
+    public partial class UserInfoClass : ConfigView, IUserInfo, UserInfo
     {
         public UserInfoClass() : base("UserInfo") { }
         internal UserInfoClass(XmlElement e) : base(e) { }
         public string ID { get { return GetString("ID"); } set { SetString("ID", value); } }
     }
 
-    public interface IAction
+    public partial interface IAction
     {
         /// <summary>An SVX_ACTION value.</summary>
         int ActionType { get; set; }
@@ -37,9 +37,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(ActionClass))]
-    public interface Action : IAction { }
+    public partial interface Action : IAction { }
 
-    public class ActionClass : ConfigView, IAction, Action
+    public partial class ActionClass : ConfigView, IAction, Action
     {
         public ActionClass() : base("Action") { }
         internal ActionClass(XmlElement e) : base(e) { }
@@ -50,7 +50,7 @@ namespace autoconfigLib
         public int CheckSenderOrRecipient { get { return GetInt("CheckSenderOrRecipient"); } set { SetInt("CheckSenderOrRecipient", value); } }
     }
 
-    public interface IDisclaimerAction
+    public partial interface IDisclaimerAction
     {
         object AppliesToArray { get; set; }
         int CheckSenderOrRecipient { get; set; }
@@ -65,9 +65,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(DisclaimerActionClass))]
-    public interface DisclaimerAction : IDisclaimerAction { }
+    public partial interface DisclaimerAction : IDisclaimerAction { }
 
-    public class DisclaimerActionClass : ConfigView, IDisclaimerAction, DisclaimerAction
+    public partial class DisclaimerActionClass : ConfigView, IDisclaimerAction, DisclaimerAction
     {
         public DisclaimerActionClass() : base("DisclaimerAction") { }
         internal DisclaimerActionClass(XmlElement e) : base(e) { }

@@ -4,7 +4,7 @@ using System.Xml;
 
 namespace autoconfigLib
 {
-    public interface IIPAddressRange
+    public partial interface IIPAddressRange
     {
         string StartIPAddress { get; set; }
         string EndIPAddress { get; set; }
@@ -12,9 +12,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(IPAddressRangeClass))]
-    public interface IPAddressRange : IIPAddressRange { }
+    public partial interface IPAddressRange : IIPAddressRange { }
 
-    public class IPAddressRangeClass : ConfigView, IIPAddressRange, IPAddressRange
+    public partial class IPAddressRangeClass : ConfigView, IIPAddressRange, IPAddressRange
     {
         public IPAddressRangeClass() : base("IPAddressRange") { }
         internal IPAddressRangeClass(XmlElement e) : base(e) { }
@@ -23,16 +23,16 @@ namespace autoconfigLib
         public string Comment { get { return GetString("Comment"); } set { SetString("Comment", value); } }
     }
 
-    public interface IEmailAddressInfo
+    public partial interface IEmailAddressInfo
     {
         string EmailAddress { get; set; }
         string Comment { get; set; }
     }
 
     [CoClass(typeof(EmailAddressInfoClass))]
-    public interface EmailAddressInfo : IEmailAddressInfo { }
+    public partial interface EmailAddressInfo : IEmailAddressInfo { }
 
-    public class EmailAddressInfoClass : ConfigView, IEmailAddressInfo, EmailAddressInfo
+    public partial class EmailAddressInfoClass : ConfigView, IEmailAddressInfo, EmailAddressInfo
     {
         public EmailAddressInfoClass() : base("EmailAddressInfo") { }
         internal EmailAddressInfoClass(XmlElement e) : base(e) { }
@@ -40,7 +40,7 @@ namespace autoconfigLib
         public string Comment { get { return GetString("Comment"); } set { SetString("Comment", value); } }
     }
 
-    public interface IBlockList
+    public partial interface IBlockList
     {
         object BlockedHostsListArray { get; set; }
         object BlockedSendersListArray { get; set; }
@@ -50,7 +50,7 @@ namespace autoconfigLib
         string BlockedHostResponseString { get; set; }
     }
 
-    public class BlockListClass : ConfigView, IBlockList
+    public partial class BlockListClass : ConfigView, IBlockList
     {
         internal BlockListClass(XmlElement e) : base(e) { }
         public object BlockedHostsListArray { get { return GetArray("BlockedHostsList", e => new IPAddressRangeClass(e)); } set { SetArray("BlockedHostsList", value); } }

@@ -6,60 +6,60 @@ using System.Xml;
 
 namespace autoconfigLib
 {
-    public interface IInboundPolicies
+    public partial interface IInboundPolicies
     {
         object AntiSpamPolicy { get; }
         ContentPolicy ContentPolicy { get; }
     }
 
     [CoClass(typeof(InboundPoliciesClass))]
-    public interface InboundPolicies : IInboundPolicies { }
+    public partial interface InboundPolicies : IInboundPolicies { }
 
-    public class InboundPoliciesClass : ConfigView, IInboundPolicies, InboundPolicies
+    public partial class InboundPoliciesClass : ConfigView, IInboundPolicies, InboundPolicies
     {
         internal InboundPoliciesClass(XmlElement e) : base(e) { }
         public object AntiSpamPolicy { get { return Child("AntiSpamPolicy", e => new AntiSpamPolicyClass(e)); } }
         public ContentPolicy ContentPolicy { get { return Child("ContentPolicy", e => new ContentPolicyClass(e)); } }
     }
 
-    public interface IOutboundPolicies
+    public partial interface IOutboundPolicies
     {
         ContentPolicy ContentPolicy { get; }
         IDisclaimerPolicy DisclaimerPolicy { get; }
     }
 
     [CoClass(typeof(OutboundPoliciesClass))]
-    public interface OutboundPolicies : IOutboundPolicies { }
+    public partial interface OutboundPolicies : IOutboundPolicies { }
 
-    public class OutboundPoliciesClass : ConfigView, IOutboundPolicies, OutboundPolicies
+    public partial class OutboundPoliciesClass : ConfigView, IOutboundPolicies, OutboundPolicies
     {
         internal OutboundPoliciesClass(XmlElement e) : base(e) { }
         public ContentPolicy ContentPolicy { get { return Child("ContentPolicy", e => new ContentPolicyClass(e)); } }
         public IDisclaimerPolicy DisclaimerPolicy { get { return Child("DisclaimerPolicy", e => new DisclaimerPolicyClass(e)); } }
     }
 
-    public interface IInternalPolicies
+    public partial interface IInternalPolicies
     {
         ContentPolicy ContentPolicy { get; }
     }
 
     [CoClass(typeof(InternalPoliciesClass))]
-    public interface InternalPolicies : IInternalPolicies { }
+    public partial interface InternalPolicies : IInternalPolicies { }
 
-    public class InternalPoliciesClass : ConfigView, IInternalPolicies, InternalPolicies
+    public partial class InternalPoliciesClass : ConfigView, IInternalPolicies, InternalPolicies
     {
         internal InternalPoliciesClass(XmlElement e) : base(e) { }
         public ContentPolicy ContentPolicy { get { return Child("ContentPolicy", e => new ContentPolicyClass(e)); } }
     }
 
-    public interface IAntiSpamPolicy
+    public partial interface IAntiSpamPolicy
     {
         bool Enabled { get; set; }
         object OnSpamArray { get; set; }
         object OnSuspectedSpamArray { get; set; }
     }
 
-    public class AntiSpamPolicyClass : ConfigView, IAntiSpamPolicy
+    public partial class AntiSpamPolicyClass : ConfigView, IAntiSpamPolicy
     {
         internal AntiSpamPolicyClass(XmlElement e) : base(e) { }
         public bool Enabled { get { return GetBool("Enabled"); } set { SetBool("Enabled", value); } }
@@ -67,7 +67,7 @@ namespace autoconfigLib
         public object OnSuspectedSpamArray { get { return GetArray("OnSuspectedSpam", e => new ActionClass(e)); } set { SetArray("OnSuspectedSpam", value); } }
     }
 
-    public interface IContentPolicy
+    public partial interface IContentPolicy
     {
         bool Enabled { get; set; }
         OnGenericBlockedPhrase OnBlockedPhrase { get; }
@@ -77,9 +77,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(ContentPolicyClass))]
-    public interface ContentPolicy : IContentPolicy { }
+    public partial interface ContentPolicy : IContentPolicy { }
 
-    public class ContentPolicyClass : ConfigView, IContentPolicy, ContentPolicy
+    public partial class ContentPolicyClass : ConfigView, IContentPolicy, ContentPolicy
     {
         internal ContentPolicyClass(XmlElement e) : base(e) { }
         public bool Enabled { get { return GetBool("Enabled"); } set { SetBool("Enabled", value); } }
@@ -89,7 +89,7 @@ namespace autoconfigLib
         public OnGenericBlockedAttachment OnSuspectedAttachment { get { return Child("OnSuspectedAttachment", e => new OnGenericBlockedAttachmentClass(e)); } }
     }
 
-    public interface IOnGenericBlockedAttachment
+    public partial interface IOnGenericBlockedAttachment
     {
         bool Enabled { get; set; }
         object ActionsArray { get; set; }
@@ -98,9 +98,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(OnGenericBlockedAttachmentClass))]
-    public interface OnGenericBlockedAttachment : IOnGenericBlockedAttachment { }
+    public partial interface OnGenericBlockedAttachment : IOnGenericBlockedAttachment { }
 
-    public class OnGenericBlockedAttachmentClass : ConfigView, IOnGenericBlockedAttachment, OnGenericBlockedAttachment
+    public partial class OnGenericBlockedAttachmentClass : ConfigView, IOnGenericBlockedAttachment, OnGenericBlockedAttachment
     {
         internal OnGenericBlockedAttachmentClass(XmlElement e) : base(e) { }
         public bool Enabled { get { return GetBool("Enabled"); } set { SetBool("Enabled", value); } }
@@ -109,7 +109,7 @@ namespace autoconfigLib
         public IBlockedAttachmentsByType BlockedAttachmentsByType { get { return Child("BlockedAttachmentsByType", e => new BlockedAttachmentsByTypeClass(e)); } }
     }
 
-    public interface IOnGenericBlockedPhrase
+    public partial interface IOnGenericBlockedPhrase
     {
         bool Enabled { get; set; }
         object ActionsArray { get; set; }
@@ -119,9 +119,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(OnGenericBlockedPhraseClass))]
-    public interface OnGenericBlockedPhrase : IOnGenericBlockedPhrase { }
+    public partial interface OnGenericBlockedPhrase : IOnGenericBlockedPhrase { }
 
-    public class OnGenericBlockedPhraseClass : ConfigView, IOnGenericBlockedPhrase, OnGenericBlockedPhrase
+    public partial class OnGenericBlockedPhraseClass : ConfigView, IOnGenericBlockedPhrase, OnGenericBlockedPhrase
     {
         internal OnGenericBlockedPhraseClass(XmlElement e) : base(e) { }
         public bool Enabled { get { return GetBool("Enabled"); } set { SetBool("Enabled", value); } }
@@ -131,7 +131,7 @@ namespace autoconfigLib
         public bool MinimumWordCountEnabled { get { return GetBool("MinimumWordCountEnabled"); } set { SetBool("MinimumWordCountEnabled", value); } }
     }
 
-    public interface IBlockedPhrase
+    public partial interface IBlockedPhrase
     {
         string Phrase { get; set; }
         /// <summary>Bits: 1 subject, 2 body, 4 attachments.</summary>
@@ -141,9 +141,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(BlockedPhraseClass))]
-    public interface BlockedPhrase : IBlockedPhrase { }
+    public partial interface BlockedPhrase : IBlockedPhrase { }
 
-    public class BlockedPhraseClass : ConfigView, IBlockedPhrase, BlockedPhrase
+    public partial class BlockedPhraseClass : ConfigView, IBlockedPhrase, BlockedPhrase
     {
         public BlockedPhraseClass() : base("BlockedPhrase") { }
         internal BlockedPhraseClass(XmlElement e) : base(e) { }
@@ -152,7 +152,7 @@ namespace autoconfigLib
         public int Type { get { return GetInt("Type"); } set { SetInt("Type", value); } }
     }
 
-    public interface IBlockedAttachmentsByName
+    public partial interface IBlockedAttachmentsByName
     {
         /// <summary>BlockedAttachmentName objects.</summary>
         object BlockedAttachmentsArray { get; set; }
@@ -162,9 +162,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(BlockedAttachmentsByNameClass))]
-    public interface BlockedAttachmentsByName : IBlockedAttachmentsByName { }
+    public partial interface BlockedAttachmentsByName : IBlockedAttachmentsByName { }
 
-    public class BlockedAttachmentsByNameClass : ConfigView, IBlockedAttachmentsByName, BlockedAttachmentsByName
+    public partial class BlockedAttachmentsByNameClass : ConfigView, IBlockedAttachmentsByName, BlockedAttachmentsByName
     {
         internal BlockedAttachmentsByNameClass(XmlElement e) : base(e) { }
         public object BlockedAttachmentsArray { get { return GetArray("BlockedAttachments", e => new BlockedAttachmentNameClass(e)); } set { SetArray("BlockedAttachments", value); } }
@@ -172,7 +172,7 @@ namespace autoconfigLib
         public object MultipleExtensionsExceptionListArray { get { return GetStrings("MultipleExtensionsExceptionList"); } set { SetStrings("MultipleExtensionsExceptionList", value); } }
     }
 
-    public interface IBlockedAttachmentName
+    public partial interface IBlockedAttachmentName
     {
         /// <summary>A file name pattern, e.g. *.exe.</summary>
         string AttachmentName { get; set; }
@@ -181,9 +181,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(BlockedAttachmentNameClass))]
-    public interface BlockedAttachmentName : IBlockedAttachmentName { }
+    public partial interface BlockedAttachmentName : IBlockedAttachmentName { }
 
-    public class BlockedAttachmentNameClass : ConfigView, IBlockedAttachmentName, BlockedAttachmentName
+    public partial class BlockedAttachmentNameClass : ConfigView, IBlockedAttachmentName, BlockedAttachmentName
     {
         public BlockedAttachmentNameClass() : base("BlockedAttachmentName") { }
         internal BlockedAttachmentNameClass(XmlElement e) : base(e) { }
@@ -191,7 +191,7 @@ namespace autoconfigLib
         public int MaxAttachmentSize { get { return GetInt("MaxAttachmentSize"); } set { SetInt("MaxAttachmentSize", value); } }
     }
 
-    public interface IBlockedAttachmentsByType
+    public partial interface IBlockedAttachmentsByType
     {
         /// <summary>BlockedAttachmentType objects.</summary>
         object BlockedAttachmentsArray { get; set; }
@@ -200,7 +200,7 @@ namespace autoconfigLib
         object PUAppsExceptionListArray { get; set; }
     }
 
-    public class BlockedAttachmentsByTypeClass : ConfigView, IBlockedAttachmentsByType
+    public partial class BlockedAttachmentsByTypeClass : ConfigView, IBlockedAttachmentsByType
     {
         internal BlockedAttachmentsByTypeClass(XmlElement e) : base(e) { }
         public object BlockedAttachmentsArray { get { return GetArray("BlockedAttachments", e => new BlockedAttachmentTypeClass(e)); } set { SetArray("BlockedAttachments", value); } }
@@ -208,7 +208,7 @@ namespace autoconfigLib
         public object PUAppsExceptionListArray { get { return GetStrings("PUAppsExceptionList"); } set { SetStrings("PUAppsExceptionList", value); } }
     }
 
-    public interface IBlockedAttachmentType
+    public partial interface IBlockedAttachmentType
     {
         /// <summary>A true file type name from the scanner's list (ISavex.GetScannerSvcMgr().GetTFTList()).</summary>
         string AttachmentType { get; set; }
@@ -216,9 +216,9 @@ namespace autoconfigLib
     }
 
     [CoClass(typeof(BlockedAttachmentTypeClass))]
-    public interface BlockedAttachmentType : IBlockedAttachmentType { }
+    public partial interface BlockedAttachmentType : IBlockedAttachmentType { }
 
-    public class BlockedAttachmentTypeClass : ConfigView, IBlockedAttachmentType, BlockedAttachmentType
+    public partial class BlockedAttachmentTypeClass : ConfigView, IBlockedAttachmentType, BlockedAttachmentType
     {
         public BlockedAttachmentTypeClass() : base("BlockedAttachmentType") { }
         internal BlockedAttachmentTypeClass(XmlElement e) : base(e) { }
@@ -226,14 +226,14 @@ namespace autoconfigLib
         public int MaxAttachmentSize { get { return GetInt("MaxAttachmentSize"); } set { SetInt("MaxAttachmentSize", value); } }
     }
 
-    public interface IDisclaimerPolicy
+    public partial interface IDisclaimerPolicy
     {
         bool Enabled { get; set; }
         /// <summary>DisclaimerAction objects.</summary>
         object OnDisclaimerArray { get; set; }
     }
 
-    public class DisclaimerPolicyClass : ConfigView, IDisclaimerPolicy
+    public partial class DisclaimerPolicyClass : ConfigView, IDisclaimerPolicy
     {
         internal DisclaimerPolicyClass(XmlElement e) : base(e) { }
         public bool Enabled { get { return GetBool("Enabled"); } set { SetBool("Enabled", value); } }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace autoconfigLib
 {
-    public interface ISMTPConfig
+    public partial interface ISMTPConfig
     {
         string XML { get; set; }
         IAntiSpamSettings AntiSpamSettings { get; }
@@ -17,12 +17,15 @@ namespace autoconfigLib
         InternalPolicies InternalPolicies { get; }
         IMessageTaggingConfig MessageTaggingConfig { get; }
         object TrustedRelays { get; }
+        /// <summary>Strings: the organisation's own mail domains (they tell inbound, outbound and internal mail apart).</summary>
+        object InternalDomainsArray { get; set; }
+        IRecipientValidationConfig RecipientValidationConfig { get; }
     }
 
     [CoClass(typeof(SMTPConfigClass))]
-    public interface SMTPConfig : ISMTPConfig { }
+    public partial interface SMTPConfig : ISMTPConfig { }
 
-    public class SMTPConfigClass : ConfigDocument, ISMTPConfig, SMTPConfig
+    public partial class SMTPConfigClass : ConfigDocument, ISMTPConfig, SMTPConfig
     {
         public SMTPConfigClass() : base("SMTPConfig") { }
         public IAntiSpamSettings AntiSpamSettings { get { return Child("AntiSpamSettings", e => new AntiSpamSettingsClass(e)); } }
@@ -36,5 +39,7 @@ namespace autoconfigLib
         public InternalPolicies InternalPolicies { get { return Child("InternalPolicies", e => new InternalPoliciesClass(e)); } }
         public IMessageTaggingConfig MessageTaggingConfig { get { return Child("MessageTaggingConfig", e => new MessageTaggingConfigClass(e)); } }
         public object TrustedRelays { get { return Child("TrustedRelays", e => new TrustedRelaysClass(e)); } }
+        public object InternalDomainsArray { get { return GetStrings("InternalDomains"); } set { SetStrings("InternalDomains", value); } }
+        public IRecipientValidationConfig RecipientValidationConfig { get { return Child("RecipientValidationConfig", e => new RecipientValidationConfigClass(e)); } }
     }
 }

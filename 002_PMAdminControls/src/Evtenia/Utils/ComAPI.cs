@@ -20,6 +20,9 @@ namespace Evtenia.Utils
             void InvokeDialog(IntPtr hWndParent, out IDataObject ppdoSelections);
         }
 
+        [ComImport, Guid(CLSID_DsObjectPicker)]
+        public class DsObjectPickerClass { }
+
         [SuppressMessage("Microsoft.Maintainability", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes", Justification = "This structure is a call parameter only.")]
         public struct DSOP_INIT_INFO {
             public uint                cbSize;

@@ -35,8 +35,8 @@ namespace Evtenia.Utils
 			scopeInfo[ 0 ].cbSize       = (uint)Marshal.SizeOf( typeof( ComAPI.DSOP_SCOPE_INIT_INFO ) );
 			scopeInfo[ 0 ].flType       = 240;
 			scopeInfo[ 0 ].flScope      = 256;
-			scopeInfo[ 0 ].FilterFlags.Uplevel.flBothModes  = (uint)( ComAPI.DSOP_UPLEVEL_FILTER_FLAGS.DSOP_FILTER_COMPUTERS );
-			scopeInfo[ 0 ].FilterFlags.flDownlevel = (uint)( ComAPI.DSOP_DOWNLEVEL_FILTER_FLAGS.DSOP_DOWNLEVEL_FILTER_COMPUTERS );
+			scopeInfo[ 0 ].FilterFlags.Uplevel.flBothModes  = (uint)( ComAPI.DSOP_FILTER.COMPUTERS );
+			scopeInfo[ 0 ].FilterFlags.flDownlevel = (uint)( ComAPI.DSOP_DOWNLEVEL_FILTER.COMPUTERS );
 			scopeInfo[ 0 ].pwzDcName    = null;
 			scopeInfo[ 0 ].pwzADsPath   = null;
 			scopeInfo[ 0 ].hr           = 1;

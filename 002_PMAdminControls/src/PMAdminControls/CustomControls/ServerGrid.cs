@@ -862,7 +862,7 @@ namespace PMAdminControls.CustomControls
             {
                 GroupMemberServer.UpdateStatusOuts resp = gm.GetUpdateStatus();
                 otherData.UpdateStatus = (SavexDefs.UpdateStatus.SVX_UPDATE_STATUS)resp.status;
-                otherData.UpdateTime = resp.time;
+                otherData.UpdateTime = (DateTime?)resp.time;
             }
             catch (Exception ex)
             {

@@ -11,7 +11,7 @@ using PMAdminControls.Utils;
 using SavexDefs;
 using PMAdminControls.Properties;
 using autoconfigLib;
-using Evtenia.Utils.Trace;
+using static Evtenia.Utils.Trace;
 
 namespace PMAdminControls.ResultPanes
 {
@@ -670,7 +670,7 @@ namespace PMAdminControls.ResultPanes
             ILocalServ beacon;
             try
             {
-                beacon = new LocalServClass();
+                beacon = Evtenia.Utils.Com.CreateObject<ILocalServ, LocalServClass>(null);
                 beacon.ConnectToServer(serverName);
             }
             catch
@@ -926,7 +926,7 @@ namespace PMAdminControls.ResultPanes
                         >
                     )server;
 
-                    var server_name_conn = new ConfigManagerLib.GroupMemberServer(
+                    var server_name_conn = new GroupMemberServer(
                         curr.Name,
                         serverGrid1.GroupName,
                         (uint)GROUP_TYPE.PM_GROUP_SERVERS
@@ -1212,9 +1212,9 @@ namespace PMAdminControls.ResultPanes
             
             tableStatistics.SetLogHeight();
 
-            tableStatistics.exchangeStore1.BeginInvoke(new Action(() => { tableStatistics.exchangeStore1.Visible = false; }));
+            tableStatistics.exchangeStore1.BeginInvoke(new System.Action(() => { tableStatistics.exchangeStore1.Visible = false; }));
 
-            tableStatistics.stmpCounters.BeginInvoke(new Action(() => { tableStatistics.stmpCounters.Visible = true; }));
+            tableStatistics.stmpCounters.BeginInvoke(new System.Action(() => { tableStatistics.stmpCounters.Visible = true; }));
         }
 
         private void ShowStoreCounters()
@@ -1230,9 +1230,9 @@ namespace PMAdminControls.ResultPanes
 
             tableStatistics.SetLogHeight();
 
-            tableStatistics.exchangeStore1.BeginInvoke(new Action(() => { tableStatistics.exchangeStore1.Visible = true; }));
+            tableStatistics.exchangeStore1.BeginInvoke(new System.Action(() => { tableStatistics.exchangeStore1.Visible = true; }));
 
-            tableStatistics.stmpCounters.BeginInvoke(new Action(() => { tableStatistics.stmpCounters.Visible = false; }));
+            tableStatistics.stmpCounters.BeginInvoke(new System.Action(() => { tableStatistics.stmpCounters.Visible = false; }));
         }
 
         private void btnReset_Click(object sender, EventArgs e)

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Microsoft.Win32;
+using PMAdminControls;
+using ServiceStubs;
+using Xunit;
+
+/// <summary>
+/// The console's connection and configuration jobs (C1-C5) through AdminManager as the snap-in
+/// joins it (Initialise, ConnectToServer(true, "")), on a temporary install folder. The console's
+/// message boxes are answered by a timer that closes every open window.
+/// </summary>
+public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
+{
+    private readonly string m_install = Path.Combine(Path.GetTempPath(), "consoletests-" + Guid.NewGuid().ToString("N"));
+    private readonly object m_oldInstallPath;
+    private readonly Timer m_closer = new Timer { Interval = 200 };
+    private readonly List<string> m_dialogs = new List<string>();
+    private readonly IAdminManager m_admin;
+
+    public ConsoleTests()
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "defaultconfig", "SMTPConfig.xml")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
+        Directory.CreateDirectory(Path.Combine(m_install, "bin"));
+        foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
+            File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
+        {
+            m_oldInstallPath = key.GetValue(ServiceData.InstallValue);
+            key.SetValue(ServiceData.InstallValue, m_install);
+        }
+
+        m_closer.Tick += (o, e) =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                m_dialogs.Add(form.Text);
+                form.Close();
+            }
+        };
+        m_closer.Start();
+
+        m_admin = new AdminManager();
+        m_admin.Initialise(this);
+        m_admin.ConnectToServer(true, "");
+    }
+
+    public void Dispose()
+    {
+        m_closer.Dispose();
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
+        {
+            if (m_oldInstallPath == null)
+                key.DeleteValue(ServiceData.InstallValue, false);
+            else
+                key.SetValue(ServiceData.InstallValue, m_oldInstallPath);
+        }
+        Directory.Delete(m_install, true);
+    }
+
+    void PMSnapinLib.IPMSnapin.RemoveNodes() { }
+    void PMSnapinLib.IPMSnapin.ShowContextHelp() { }
+
+    private IConfig BackEnd
+    {
+        get { return m_admin.GetAdminConfigProvider().BackEndConfig; }
+    }
+
+    private string SavedGeneralConfig()
+    {
+        return File.ReadAllText(Path.Combine(m_install, "data", "config", "GeneralConfig.xml"));
+    }
+
+    private static int QuarExpiry(string generalConfigXml)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(generalConfigXml);
+        return int.Parse(doc.SelectSingleNode("/GeneralConfig/QuarConfig/QuarMessageExpiry").InnerText);
+    }
+
+    [Fact]
+    public void C1_ConnectLoadsBackEndAndDefaultConfiguration()
+    {
+        Assert.Equal(Environment.MachineName, m_admin.ConnectedServerName);
+        Assert.Contains(Environment.MachineName, m_admin.GetServerList().Cast<string>());
+        Assert.Equal(30, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
+        Assert.Equal(30, m_admin.GetAdminConfigProvider().DefaultConfig.GeneralConfig.QuarConfig.QuarMessageExpiry);
+        Assert.False(m_admin.IsConfigChanged());
+    }
+
+    [Fact]
+    public void C2_ApplyChangesSavesTheEditedConfiguration()
+    {
+        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 7;
+        Assert.True(m_admin.IsConfigChanged());
+
+        m_admin.ApplyChanges();
+
+        Assert.Equal(7, QuarExpiry(SavedGeneralConfig()));
+        Assert.False(m_admin.IsConfigChanged());
+        Assert.NotEmpty(m_dialogs);   // the "saved" message
+    }
+
+    [Fact]
+    public void C3_RevertReturnsToTheSavedConfiguration()
+    {
+        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 7;
+        m_admin.ApplyChanges();
+        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 9;
+
+        m_admin.RevertChanges();
+
+        Assert.Equal(7, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
+        Assert.False(m_admin.IsConfigChanged());
+    }
+
+    [Fact]
+    public void C4_C5_ExportedConfigurationImportsBackAndIsSaved()
+    {
+        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 12;
+        // what the system-configuration pane writes to the export folder
+        string general = BackEnd.GeneralConfig.XML, store = BackEnd.ExchangeStoreConfig.XML, smtp = BackEnd.SmtpConfig.XML;
+        m_admin.RevertChanges();
+        Assert.Equal(30, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
+
+        m_admin.ImportNonLocalConfig(general, store, smtp);
+
+        Assert.Equal(12, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
+        Assert.Equal(12, QuarExpiry(SavedGeneralConfig()));
+        Assert.False(m_admin.IsConfigChanged());
+    }
+
+    [Fact]
+    public void ImportKeepsTheMasterServerUnlessTheNewOneIsManaged()
+    {
+        BackEnd.GeneralConfig.MasterServer = "elsewhere";
+        string foreign = BackEnd.GeneralConfig.XML;
+        BackEnd.GeneralConfig.MasterServer = Environment.MachineName;
+        string managed = BackEnd.GeneralConfig.XML;
+        BackEnd.GeneralConfig.MasterServer = "";
+
+        m_admin.ImportNonLocalConfig(foreign, "", "");
+        Assert.Equal("", BackEnd.GeneralConfig.MasterServer);
+
+        m_admin.ImportNonLocalConfig(managed, "", "");
+        Assert.Equal(Environment.MachineName, BackEnd.GeneralConfig.MasterServer);
+    }
+}
