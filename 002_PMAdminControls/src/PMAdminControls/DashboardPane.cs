@@ -131,12 +131,25 @@ namespace PMAdminControls
                 return;
 
             if (this.dataManager != null)
+            {
                 this.dataManager.CurrentChanged -= new EventHandler(dataManager_CurrentChanged);
+                this.dataManager.PositionChanged -= new EventHandler(dataManager_PositionChanged);
+            }
 
             this.dataManager = cm;
 
             if (this.dataManager != null)
+            {
                 this.dataManager.CurrentChanged += new EventHandler(dataManager_CurrentChanged);
+                this.dataManager.PositionChanged += new EventHandler(dataManager_PositionChanged);
+            }
+        }
+
+        // Mono's CurrencyManager raises no CurrentChanged when the first item comes (position -1 to 0), only PositionChanged
+        private void dataManager_PositionChanged(object sender, EventArgs e)
+        {
+            if (prev != this.dataManager.Current)
+                dataManager_CurrentChanged(sender, e);
         }
 
         private void dataManager_CurrentChanged(object sender, EventArgs e)

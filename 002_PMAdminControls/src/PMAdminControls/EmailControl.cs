@@ -32,6 +32,7 @@ namespace PMAdminControls
         private ImageList imageList;
         private Button btnAdd;
         private Button btnRemove;
+        private Panel pnlButtons;
 
         public EmailControl()
         {
@@ -109,19 +110,26 @@ namespace PMAdminControls
 
         private void listForEmail_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
+            ListViewItem item = listForEmail.Items[e.Item];
             // a null label means the edit was left unchanged
-            string text = e.Label ?? listForEmail.Items[e.Item].Text;
+            string text = e.Label ?? item.Text;
             if (!IsValidEntry(text))
             {
                 e.CancelEdit = true;
+                if (e.Label == null)
+                {
+                    // an entry left without a valid value (a new one never typed in) goes
+                    BeginInvoke(new MethodInvoker(() => { listForEmail.Items.Remove(item); DoButtonLogic(); }));
+                    return;
+                }
                 PMMessageBox.ShowError(string.Format(Resources.EMAIL_CONTROL_ERROR_MESSAGE, text));
-                listForEmail.Items[e.Item].BeginEdit();
+                item.BeginEdit();
                 return;
             }
             if (e.Label != null && e.Label != e.Label.Trim())
             {
                 e.CancelEdit = true;
-                listForEmail.Items[e.Item].Text = e.Label.Trim();
+                item.Text = e.Label.Trim();
             }
         }
 
@@ -157,6 +165,8 @@ namespace PMAdminControls
             this.imageList = new ImageList();
             this.btnAdd = new Button();
             this.btnRemove = new Button();
+            this.pnlButtons = new Panel();
+            this.pnlButtons.SuspendLayout();
             this.SuspendLayout();
             // 
             // imageList
@@ -167,15 +177,13 @@ namespace PMAdminControls
             // 
             // listForEmail
             // 
-            this.listForEmail.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.listForEmail.Dock = DockStyle.Fill;
             this.listForEmail.Columns.Add(this.columnHeader1);
             this.listForEmail.FullRowSelect = true;
             this.listForEmail.HeaderStyle = ColumnHeaderStyle.None;
             this.listForEmail.HideSelection = false;
             this.listForEmail.LabelEdit = true;
-            this.listForEmail.Location = new Point(0, 0);
             this.listForEmail.Name = "listForEmail";
-            this.listForEmail.Size = new Size(220, 120);
             this.listForEmail.View = View.Details;
             this.listForEmail.AfterLabelEdit += new LabelEditEventHandler(this.listForEmail_AfterLabelEdit);
             this.listForEmail.SelectedIndexChanged += (o, e) => DoButtonLogic();
@@ -185,8 +193,7 @@ namespace PMAdminControls
             // 
             // btnAdd
             // 
-            this.btnAdd.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnAdd.Location = new Point(226, 0);
+            this.btnAdd.Location = new Point(6, 0);
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new Size(75, 23);
             this.btnAdd.Text = "Add";
@@ -194,20 +201,27 @@ namespace PMAdminControls
             // 
             // btnRemove
             // 
-            this.btnRemove.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnRemove.Location = new Point(226, 29);
+            this.btnRemove.Location = new Point(6, 29);
             this.btnRemove.Name = "btnRemove";
             this.btnRemove.Size = new Size(75, 23);
             this.btnRemove.Text = "Remove";
             this.btnRemove.Click += new EventHandler(this.btnRemove_Click);
             // 
+            // pnlButtons
+            // 
+            this.pnlButtons.Controls.Add(this.btnRemove);
+            this.pnlButtons.Controls.Add(this.btnAdd);
+            this.pnlButtons.Dock = DockStyle.Right;
+            this.pnlButtons.Name = "pnlButtons";
+            this.pnlButtons.Width = 81;
+            // 
             // EmailControl
             // 
-            this.Controls.Add(this.btnRemove);
-            this.Controls.Add(this.btnAdd);
             this.Controls.Add(this.listForEmail);
+            this.Controls.Add(this.pnlButtons);
             this.Name = "EmailControl";
             this.Size = new Size(301, 120);
+            this.pnlButtons.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

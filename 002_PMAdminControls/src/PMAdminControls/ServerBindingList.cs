@@ -198,7 +198,8 @@ namespace PMAdminControls
             }
             set
             {
-                throw new NotSupportedException();
+                if (value != null) // Mono's BindingSource sets its (null) filter on every list
+                    throw new NotSupportedException();
             }
         }
 

@@ -53,20 +53,18 @@ namespace PMEmailControl
             // picLink
             // 
             this.picLink.Cursor = Cursors.Hand;
-            this.picLink.Location = new Point(3, 3);
+            this.picLink.Dock = DockStyle.Left;
             this.picLink.Name = "picLink";
-            this.picLink.Size = new Size(32, 32);
+            this.picLink.Size = new Size(40, 40);
             this.picLink.SizeMode = PictureBoxSizeMode.Zoom;
             this.picLink.TabStop = false;
             this.picLink.Click += new EventHandler(this.Link_Clicked);
             // 
             // lnkTitle
             // 
-            this.lnkTitle.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.lnkTitle.Location = new Point(41, 3);
+            this.lnkTitle.AutoSize = true;
+            this.lnkTitle.Location = new Point(46, 12);
             this.lnkTitle.Name = "lnkTitle";
-            this.lnkTitle.Size = new Size(196, 32);
-            this.lnkTitle.TextAlign = ContentAlignment.MiddleLeft;
             this.lnkTitle.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Link_Clicked);
             // 
             // TocPanelItem

@@ -54,10 +54,9 @@ namespace PMEmailControl
         private LinkLabel NewLink(string name, string text, int y)
         {
             LinkLabel link = new LinkLabel();
-            link.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            link.Location = new Point(41, y);
+            link.AutoSize = true;
+            link.Location = new Point(46, y);
             link.Name = name;
-            link.Size = new Size(196, 18);
             link.Text = text;
             return link;
         }
@@ -66,27 +65,26 @@ namespace PMEmailControl
         {
             this.picLink = new PictureBox();
             this.lblTitle = new Label();
-            this.lnkLink1 = NewLink("lnkLink1", "Website", 24);
-            this.lnkLink2 = NewLink("lnkLink2", "Threat library", 44);
-            this.lnkLink3 = NewLink("lnkLink3", "Technical support", 64);
+            this.lnkLink1 = NewLink("lnkLink1", "Website", 36);
+            this.lnkLink2 = NewLink("lnkLink2", "Threat library", 56);
+            this.lnkLink3 = NewLink("lnkLink3", "Technical support", 76);
             ((ISupportInitialize)(this.picLink)).BeginInit();
             this.SuspendLayout();
             // 
             // picLink
             // 
-            this.picLink.Location = new Point(3, 3);
+            this.picLink.Dock = DockStyle.Left;
             this.picLink.Name = "picLink";
-            this.picLink.Size = new Size(32, 32);
+            this.picLink.Size = new Size(40, 40);
             this.picLink.SizeMode = PictureBoxSizeMode.Zoom;
             this.picLink.TabStop = false;
             // 
             // lblTitle
             // 
-            this.lblTitle.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.lblTitle.AutoSize = true;
             this.lblTitle.Font = new Font(this.Font, FontStyle.Bold);
-            this.lblTitle.Location = new Point(41, 3);
+            this.lblTitle.Location = new Point(46, 12);
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Size = new Size(196, 18);
             // 
             // links
             // 
@@ -102,7 +100,7 @@ namespace PMEmailControl
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.picLink);
             this.Name = "TocPanelItemMultiLink";
-            this.Size = new Size(240, 86);
+            this.Size = new Size(240, 96);
             ((ISupportInitialize)(this.picLink)).EndInit();
             this.ResumeLayout(false);
         }

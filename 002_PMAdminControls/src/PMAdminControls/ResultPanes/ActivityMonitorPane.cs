@@ -122,6 +122,7 @@ namespace PMAdminControls.ResultPanes
             if (null != this.dataManager) {
                 //change current objects
                 this.dataManager.CurrentChanged -= dataManager_CurrentChanged;
+                this.dataManager.PositionChanged -= dataManager_PositionChanged;
             }
 
             this.dataManager = newDataManager;
@@ -129,7 +130,14 @@ namespace PMAdminControls.ResultPanes
             if (null != this.dataManager) {
                 //change current objects
                 this.dataManager.CurrentChanged += dataManager_CurrentChanged;
+                this.dataManager.PositionChanged += dataManager_PositionChanged;
             }
+        }
+
+        // Mono's CurrencyManager raises no CurrentChanged when the first item comes (position -1 to 0), only PositionChanged
+        void dataManager_PositionChanged(object sender, System.EventArgs e) {
+            if (!ReferenceEquals(prev, this.dataManager.Current))
+                dataManager_CurrentChanged(sender, e);
         }
 
         void dataManager_CurrentChanged(object sender, System.EventArgs e) {
