@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Xml;
 
 namespace ServiceStubs
 {
@@ -63,8 +64,18 @@ namespace ServiceStubs
             }
         }
 
+        /// <summary>Logs a scanned message while report data collection is on (GeneralConfig ReportingConfig), and
+        /// removes the entries older than its data expiry (days; 0 keeps them all).</summary>
         public static void Append(MessageLogEntry entry)
         {
+            XmlDocument config = new XmlDocument();
+            config.LoadXml(ServiceData.LoadConfig(ServiceData.GeneralConfig));
+            XmlNode collect = config.SelectSingleNode("//ReportingConfig/EnableDataCollection"), expiry = config.SelectSingleNode("//ReportingConfig/DataExpiry");
+            if (collect != null && collect.InnerText.Trim() != "1" && !string.Equals(collect.InnerText.Trim(), "true", StringComparison.OrdinalIgnoreCase))
+                return;
+            int days;
+            if (expiry != null && int.TryParse(expiry.InnerText, out days) && days > 0)
+                Purge(e => e.Time >= DateTime.UtcNow.AddDays(-days));
             Locked(LogFile, fs =>
             {
                 fs.Seek(0, SeekOrigin.End);

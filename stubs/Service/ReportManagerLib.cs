@@ -174,7 +174,8 @@ namespace ReportManagerLib
                     rows.Add(new object[] { ServersEach, jobs, directions, FormatBar | FormatLine | FormatTable, AggregateDay | AggregateMonth, false });
                     break;
                 case Kind.Top:
-                    rows.Add(new object[] { ServersAll | ServerOne, jobs, directions, FormatPie | FormatBar | FormatTable, 0, true });
+                    // no pie: the console draws pie slices only for category keys
+                    rows.Add(new object[] { ServersAll | ServerOne, jobs, directions, FormatBar | FormatTable, 0, true });
                     break;
                 case Kind.QuarantineSize:
                     rows.Add(new object[] { ServersAll | ServerOne, jobs, directions, FormatBar | FormatLine | FormatTable, AggregateDay, false });
