@@ -11,16 +11,22 @@ using Xunit;
 
 /// <summary>
 /// The console's connection and configuration jobs (C1-C5) through AdminManager as the snap-in
-/// joins it (Initialise, ConnectToServer(true, "")), on a temporary install folder. The console's
+/// joins it (Initialise, ConnectToServer(true, "")), on a temporary install folder named in a
+/// private registry (MONO_REGISTRY_PATH), so the shared install folder is left alone. The console's
 /// message boxes are answered by a timer that closes every open window.
 /// </summary>
 public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
 {
+    private static readonly string s_registry = Path.Combine(Path.GetTempPath(), "consoletests-registry-" + Guid.NewGuid().ToString("N"));
     private readonly string m_install = Path.Combine(Path.GetTempPath(), "consoletests-" + Guid.NewGuid().ToString("N"));
-    private readonly object m_oldInstallPath;
     private readonly Timer m_closer = new Timer { Interval = 200 };
     private readonly List<string> m_dialogs = new List<string>();
     private readonly IAdminManager m_admin;
+
+    static ConsoleTests()
+    {
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", s_registry);
+    }
 
     public ConsoleTests()
     {
@@ -32,10 +38,7 @@ public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
         foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
             File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
         using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            m_oldInstallPath = key.GetValue(ServiceData.InstallValue);
             key.SetValue(ServiceData.InstallValue, m_install);
-        }
 
         m_closer.Tick += (o, e) =>
         {
@@ -55,13 +58,6 @@ public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
     public void Dispose()
     {
         m_closer.Dispose();
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            if (m_oldInstallPath == null)
-                key.DeleteValue(ServiceData.InstallValue, false);
-            else
-                key.SetValue(ServiceData.InstallValue, m_oldInstallPath);
-        }
         Directory.Delete(m_install, true);
     }
 

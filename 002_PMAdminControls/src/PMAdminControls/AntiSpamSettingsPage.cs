@@ -70,8 +70,9 @@ namespace PMAdminControls
             InitializeComponent();
             this.iAdminConfigProvider = iACP;
             // Must follow InitializeComponent, which creates both controls; it ties the relay
-            // group's Enabled property to the blocklist checkbox's state.
-            groupBox2.DataBindings.Add("Enabled", chkMessageRelays, "CheckState");
+            // group's Enabled property to the blocklist checkbox's state (one way: nothing is written back
+            // into the checkbox, so leaving the group passes validation).
+            groupBox2.DataBindings.Add("Enabled", chkMessageRelays, "CheckState", false, DataSourceUpdateMode.Never);
             // Runs last because setting the slider values fires their ValueChanged handlers, which
             // use the controls and fields set above.
             LoadData(iAdminConfigProvider.BackEndConfig);

@@ -407,7 +407,7 @@ namespace PMAdminControls
                         MakeAndUseSeries(data, avgSpamPct, timebase,
                                                  (dataSeries, averageSeries, maxValue) =>
                                                      DailyChart(chartSpam, dataSeries, averageSeries,
-                                                                maxValue, avgSpamPct, "0%", timebase),
+                                                                maxValue, avgSpamPct, "0'%'", timebase),
                                                  (int idx) => TimeSpan.FromHours((double)idx).Add(TimeSpan.FromMinutes(30)));
                         return;
                     }
@@ -438,7 +438,7 @@ namespace PMAdminControls
                         MakeAndUseSeries(data, avgVirusPct, timebase,
                                                  (dataSeries, averageSeries, maxValue) =>
                                                      DailyChart(chartVirus, dataSeries, averageSeries,
-                                                                maxValue, avgVirusPct, "0%", timebase),
+                                                                maxValue, avgVirusPct, "0'%'", timebase),
                                                  (int idx) => TimeSpan.FromHours((double)idx).Add(TimeSpan.FromMinutes(30)));
                         return;
                     }

@@ -53,7 +53,13 @@ namespace PMAdminControls
                 ListViewItem[] items = new ListViewItem[lstResults.SelectedItems.Count];
                 for (int i = 0; i < items.Length; i++)
                 {
-                    items[i] = (ListViewItem)lstResults.SelectedItems[i].Clone();
+                    ListViewItem found = lstResults.SelectedItems[i];
+                    items[i] = new ListViewItem(found.Text);
+                    items[i].Tag = found.Tag;
+                    for (int j = 1; j < found.SubItems.Count; j++)
+                    {
+                        items[i].SubItems.Add(found.SubItems[j].Text);
+                    }
                 }
                 return items;
             }

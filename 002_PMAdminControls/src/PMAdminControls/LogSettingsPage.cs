@@ -6,14 +6,18 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using autoconfigLib;
+using ConfigManagerLib;
 using PMAdminControls.Properties;
 using PMAdminControls.Utils;
+using SavexSrvcLib;
 using SellaDex;
 
 namespace PMAdminControls
 {
     public class LogSettingsPage : UserControl, ISettingsPage
     {
+        private readonly IAdminManager m_iAdminManager;
         private readonly IAdminConfigProvider iAdminConfigProvider;
         private PictureBox pictureBox1;
         private Label lblLogLevel;
@@ -25,6 +29,7 @@ namespace PMAdminControls
             Manipulations.SetFontSize(this);
             InitializeComponent();
 
+            m_iAdminManager = iAdminManager;
             iAdminConfigProvider = iAdminManager.GetAdminConfigProvider();
             Validations.ValidateParam(iAdminConfigProvider);
 
@@ -78,7 +83,18 @@ namespace PMAdminControls
 
         private void hostEvents_OnOK(object sender, EventArgs e)
         {
-            iAdminConfigProvider.BackEndConfig.LocalConfig.LogLevel = ((ComboItem)cmbLogLevel.SelectedItem).value;
+            ILocalConfig localConfig = iAdminConfigProvider.BackEndConfig.LocalConfig;
+            localConfig.LogLevel = ((ComboItem)cmbLogLevel.SelectedItem).value;
+
+            // The local configuration belongs to the connected server alone and ApplyChanges leaves it out:
+            // it is stored on that server here.
+            m_iAdminManager.Call<IConfigMgr>((IConfigMgr iCfgMgr) =>
+            {
+                IConfigData iCfgData = iCfgMgr.GetNewConfigDataContainer();
+                iCfgData.LocalConfig = localConfig.XML;
+                iCfgMgr.SaveConfig(CONFIG_TYPE.SED_LOCALCONFIG_INT, true, (ConfigData)iCfgData);
+            });
+            m_iAdminManager.Call<ISavex>((ISavex iSavex) => iSavex.UpdateConfig((int)CONFIG_TYPE.SED_LOCALCONFIG_INT));
         }
 
         #endregion

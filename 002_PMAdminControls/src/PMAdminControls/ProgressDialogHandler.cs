@@ -107,6 +107,7 @@ namespace PMAdminControls
                 pg.Update();
                 Thread.Sleep((int)m_uiIntervalms);
             }
+            pg.Close();
         }
         
         #endregion

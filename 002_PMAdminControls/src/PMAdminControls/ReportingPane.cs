@@ -102,6 +102,27 @@ namespace PMAdminControls
         private System.Windows.Forms.Label lblNoData;
         private System.Windows.Forms.WebBrowser webBrowser;
 
+        public ReportingPane()
+        {
+            System.Threading.Thread.CurrentThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            Manipulations.SetFontSize(this);
+
+            InitializeComponent();
+
+            // The area the report is drawn in, and the one a click on the chart moves a series to, to hide it.
+            chartArea1 = new ChartArea();
+            chartArea1.Name = "PureMessage";
+            chart1.ChartAreas.Add(chartArea1);
+            ChartArea invisibleArea = new ChartArea();
+            invisibleArea.Name = "invisible";
+            invisibleArea.Position.Width = 0;
+            invisibleArea.Position.Height = 0;
+            chart1.ChartAreas.Add(invisibleArea);
+
+            InitialiseConstants();
+            InitialiseComboPeriodRecent();
+        }
+
         private void InitialiseComboReports()
         {
 
@@ -2910,7 +2931,7 @@ namespace PMAdminControls
                 strTemp.Append(o.ToString() + Properties.Resources.NATLANG_LIST_SEPARATOR);
             }
             String strRtn = strTemp.ToString();
-            return strRtn.Substring(0, strRtn.Length - 1);
+            return strRtn.Substring(0, strRtn.Length - Properties.Resources.NATLANG_LIST_SEPARATOR.Length);
         }
         private int GetReportAggregation(int rptServerMode, int rptFormat, int rptJob)
         {

@@ -247,6 +247,8 @@ namespace PMAdminControls
                     {
                         OnOK(this, null);
                     }
+                    // set here, not by the button, so that a page refusing the OK keeps the dialog open under Mono too
+                    this.DialogResult = DialogResult.OK;
                 }
                 else
                 {

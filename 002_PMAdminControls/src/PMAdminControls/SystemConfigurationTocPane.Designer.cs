@@ -38,6 +38,7 @@ namespace PMAdminControls
             this.tocPanelSubjectTag = new PMEmailControl.TocPanelItem();
             this.tocPanelOutbreakSettings = new PMEmailControl.TocPanelItem();
             this.tocPanelAlertConfig = new PMEmailControl.TocPanelItem();
+            this.tocPanelRecipientValidation = new PMEmailControl.TocPanelItem();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
@@ -84,6 +85,7 @@ namespace PMAdminControls
             this.tableLayoutPanel1.Controls.Add(this.tocPanelSubjectTag, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.tocPanelOutbreakSettings, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.tocPanelAlertConfig, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.tocPanelRecipientValidation, 0, 4);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             // 
             // taskPane1
@@ -264,6 +266,14 @@ namespace PMAdminControls
             this.tocPanelAlertConfig.Name = "tocPanelAlertConfig";
             this.tocPanelAlertConfig.OnTOCClicked += new System.EventHandler(this.tocPanelAlertConfig_OnTOCClicked);
             // 
+            // tocPanelRecipientValidation
+            // 
+            resources.ApplyResources(this.tocPanelRecipientValidation, "tocPanelRecipientValidation");
+            this.tocPanelRecipientValidation.BackColor = System.Drawing.Color.Transparent;
+            this.tocPanelRecipientValidation.LinkImage = global::PMAdminControls.Properties.Resources.RecipientValidation;
+            this.tocPanelRecipientValidation.Name = "tocPanelRecipientValidation";
+            this.tocPanelRecipientValidation.OnTOCClicked += new System.EventHandler(this.tocPanelRecipientValidation_OnTOCClicked);
+            // 
             // SystemConfigurationTocPane
             // 
             resources.ApplyResources(this, "$this");
@@ -308,6 +318,7 @@ namespace PMAdminControls
         private PMEmailControl.TocPanelItem tocPanelReportSettings;
         private PMEmailControl.TocPanelItem tocPanelLogSettings;
         private PMEmailControl.TocPanelItem tocPanelCustomerFeedback;
+        private PMEmailControl.TocPanelItem tocPanelRecipientValidation;
         private XPExplorerBar.Expando expando4;
         private XPExplorerBar.TaskItem taskItemExport;
         private XPExplorerBar.TaskItem taskItemImport;

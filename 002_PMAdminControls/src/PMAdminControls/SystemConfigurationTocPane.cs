@@ -89,6 +89,7 @@ namespace PMAdminControls
             {
                 tableLayoutPanel1.RowStyles[0] = new RowStyle(SizeType.Percent, 0F);
                 tableLayoutPanel1.RowStyles[4] = new RowStyle(SizeType.Percent, 40F);
+                tocPanelRecipientValidation.Visible = false;
             }
         }
 
@@ -151,6 +152,11 @@ namespace PMAdminControls
         private void tocPanelCustomerFeedback_OnTOCClicked(object sender, EventArgs e)
         {
             PageManager.ShowCustomerFeedbackPage(m_iAdminManager.GetAdminConfigProvider());
+        }
+
+        private void tocPanelRecipientValidation_OnTOCClicked(object sender, EventArgs e)
+        {
+            PageManager.ShowRecipientValidationAndDHAPage(m_iAdminManager);
         }
 
         private void taskItemExport_Click(object sender, EventArgs e)

@@ -27,8 +27,20 @@ namespace Evtenia.Utils
 					throw new COMException("Class not registered", REGDB_E_CLASSNOTREG);
 				type = (string.IsNullOrEmpty(strServer)) ? Type.GetTypeFromCLSID(clsid) : Type.GetTypeFromCLSID(clsid, strServer);
 			}
+			else if (!IsThisMachine(strServer))
+				throw new COMException("The RPC server is unavailable: " + strServer, RPC_S_SERVER_UNAVAILABLE);	// the managed class serves this machine only
 
 			return Activator.CreateInstance(type);
+		}
+
+		private static bool IsThisMachine(string strServer)
+		{
+			string name = (strServer ?? "").Trim();
+			System.Net.IPAddress address;
+			return name.Length == 0 || name == "." || string.Equals(name, "localhost", StringComparison.OrdinalIgnoreCase)
+				|| string.Equals(name, Environment.MachineName, StringComparison.OrdinalIgnoreCase)
+				|| string.Equals(name, System.Net.Dns.GetHostName(), StringComparison.OrdinalIgnoreCase)
+				|| (System.Net.IPAddress.TryParse(name, out address) && System.Net.IPAddress.IsLoopback(address));
 		}
 
 		private static bool IsComClassRegistered(Guid clsid)
