@@ -34,7 +34,7 @@ namespace ExchangeHost
             if (d.MailItem == null) return 1;
 
             object ip;
-            Console.WriteLine("client IP recorded: " + (d.MailItem.Properties.TryGetValue("Evtenia.PureMessage.MessageProperties.IPAddress", out ip) ? ip : "(none)"));
+            Console.WriteLine("client IP recorded: " + (d.MailItem.Properties.TryGetValue(RoutingProcessor.PMTransportAgentProcessor.strIPAddressPropertyKey, out ip) ? ip : "(none)"));
             if (d.Replaced) Console.WriteLine("message replaced by a queued message from " + d.MailItem.FromAddress);
             foreach (string r in d.DroppedRecipients) Console.WriteLine("recipient dropped: " + r);
             if (d.Deleted)
@@ -62,7 +62,7 @@ namespace ExchangeHost
             MailRecordClass record = new MailRecordClass { MessageType = EMessageType.EMSGTYPE_GENERIC, MessageBlob = File.ReadAllBytes(file) };
             if (scl != null) record.SCL = int.Parse(scl);
             MailPropertyClass fromProperty = new MailPropertyClass();
-            fromProperty.SetProperty("Evtenia.PureMessage.MessageProperties.FromAddress", from);
+            fromProperty.SetProperty(RoutingProcessor.PMTransportAgentProcessor.MessageProperties.FromAddress, from);
             record.TransportProperties = new object[] { fromProperty };
             record.EnvelopeRecipients = Array.ConvertAll(recipients, r => (object)new MailRecipientClass { Address = r });
             IMailSenderMgr mgr = (IMailSenderMgr)new SavexSrvcLib.SavexMgrClass().GetMailSenderMgr();

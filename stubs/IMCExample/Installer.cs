@@ -12,7 +12,7 @@ namespace IMCExample
     public static class Installer
     {
         public const string ProductKey = @"SOFTWARE\Evtenia\MMEx";
-        public const string AdministratorsGroup = "Evtenia PureMessage Administrators";
+        public const string AdministratorsGroup = ProductSpecific.PRODUCT_ADMINISTRATOR_GROUP;
 
         /// <summary>Creates the computer's key; sets the registration web service port when one is given.</summary>
         public static void InstallComputer(string computerClusterName, string port)
