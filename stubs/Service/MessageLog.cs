@@ -69,7 +69,14 @@ namespace ServiceStubs
         public static void Append(MessageLogEntry entry)
         {
             XmlDocument config = new XmlDocument();
-            config.LoadXml(ServiceData.LoadConfig(ServiceData.GeneralConfig));
+            try
+            {
+                config.LoadXml(ServiceData.LoadConfig(ServiceData.GeneralConfig));
+            }
+            catch (IOException)
+            {
+                // no configuration installed: collect, and keep everything
+            }
             XmlNode collect = config.SelectSingleNode("//ReportingConfig/EnableDataCollection"), expiry = config.SelectSingleNode("//ReportingConfig/DataExpiry");
             if (collect != null && collect.InnerText.Trim() != "1" && !string.Equals(collect.InnerText.Trim(), "true", StringComparison.OrdinalIgnoreCase))
                 return;
