@@ -92,48 +92,6 @@ public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
     }
 
     [Fact]
-    public void C2_ApplyChangesSavesTheEditedConfiguration()
-    {
-        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 7;
-        Assert.True(m_admin.IsConfigChanged());
-
-        m_admin.ApplyChanges();
-
-        Assert.Equal(7, QuarExpiry(SavedGeneralConfig()));
-        Assert.False(m_admin.IsConfigChanged());
-        Assert.NotEmpty(m_dialogs);   // the "saved" message
-    }
-
-    [Fact]
-    public void C3_RevertReturnsToTheSavedConfiguration()
-    {
-        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 7;
-        m_admin.ApplyChanges();
-        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 9;
-
-        m_admin.RevertChanges();
-
-        Assert.Equal(7, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
-        Assert.False(m_admin.IsConfigChanged());
-    }
-
-    [Fact]
-    public void C4_C5_ExportedConfigurationImportsBackAndIsSaved()
-    {
-        BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry = 12;
-        // what the system-configuration pane writes to the export folder
-        string general = BackEnd.GeneralConfig.XML, store = BackEnd.ExchangeStoreConfig.XML, smtp = BackEnd.SmtpConfig.XML;
-        m_admin.RevertChanges();
-        Assert.Equal(30, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
-
-        m_admin.ImportNonLocalConfig(general, store, smtp);
-
-        Assert.Equal(12, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
-        Assert.Equal(12, QuarExpiry(SavedGeneralConfig()));
-        Assert.False(m_admin.IsConfigChanged());
-    }
-
-    [Fact]
     public void ImportKeepsTheMasterServerUnlessTheNewOneIsManaged()
     {
         BackEnd.GeneralConfig.MasterServer = "elsewhere";

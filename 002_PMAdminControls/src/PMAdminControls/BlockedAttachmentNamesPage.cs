@@ -75,6 +75,10 @@ namespace PMAdminControls
             attSizeColumn.DataPropertyName = Properties.Resources.BLK_ATT_BLK_SIZE;
             attSizeColumn.Maximum = int.MaxValue;
 
+            // Mono appends generated columns after the size column: the name column is made here, first
+            listViewAttachmentNames.AutoGenerateColumns = false;
+            listViewAttachmentNames.Columns.Add(Properties.Resources.BLK_ATT_NAME_ATT_NAME, Properties.Resources.BLK_ATT_NAME_ATT_NAME);
+            listViewAttachmentNames.Columns[0].DataPropertyName = Properties.Resources.BLK_ATT_NAME_ATT_NAME;
             listViewAttachmentNames.Columns.Add(attSizeColumn);
             listViewAttachmentNames.DataSource = m_dtAttNamesView;
             
@@ -334,6 +338,8 @@ namespace PMAdminControls
             try
             {
                 m_dtAttNames.Rows.Add(new object[] { attName, maxAttSize });
+                // Mono raises no RowsAdded for a bound row: the new row is the last one (the grid adds no row of its own)
+                m_iCurrentRow = listViewAttachmentNames.RowCount - 1;
                 success = true;
             }
             catch

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using PMAdminControls;
+using ServiceStubs;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A console on a temporary install folder (copy of defaultconfig/), with its own registry
+/// (MONO_REGISTRY_PATH) so the shared install folder is left alone. Dialogs the console opens are
+/// handed to <see cref="OnDialog"/> (or closed) by a timer.
+/// </summary>
+public abstract class ConsoleFixture : IDisposable, PMSnapinLib.IPMSnapin
+{
+    private static readonly string s_registry = Path.Combine(Path.GetTempPath(), "policies-tests-registry-" + Guid.NewGuid().ToString("N"));
+    protected readonly string m_install = Path.Combine(Path.GetTempPath(), "policies-tests-" + Guid.NewGuid().ToString("N"));
+    private readonly Timer m_closer = new Timer { Interval = 200 };
+    protected readonly List<string> m_dialogs = new List<string>();
+    protected IAdminManager m_admin;
+    private Exception m_stepError;
+    private readonly LinkedList<Action<Form>> m_steps = new LinkedList<Action<Form>>();
+    private readonly HashSet<Form> m_seen = new HashSet<Form>();
+
+    static ConsoleFixture()
+    {
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", s_registry);
+    }
+
+    protected ConsoleFixture()
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "defaultconfig", "SMTPConfig.xml")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
+        foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
+            File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
+            key.SetValue(ServiceData.InstallValue, m_install);
+
+        m_closer.Tick += (o, e) =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form.InvokeRequired || !form.Visible || !form.Modal || !m_seen.Add(form))   // not a progress dialog's own thread
+                    continue;
+                m_dialogs.Add(form.Text);
+                if (m_steps.Count > 0)
+                {
+                    Action<Form> step = m_steps.First.Value;
+                    m_steps.RemoveFirst();
+                    form.BeginInvoke(new Action<Form>(f => { try { step(f); } catch (Exception ex) { m_stepError = ex; f.Close(); } }), form);   // after this tick, so dialogs the step opens are seen
+                }
+                else
+                    form.BeginInvoke(new MethodInvoker(form.Close));
+            }
+        };
+        m_closer.Start();
+        Connect();
+    }
+
+    protected void Connect()
+    {
+        m_admin = new AdminManager();
+        m_admin.Initialise(this);
+        m_admin.ConnectToServer(true, "");
+    }
+
+    /// <summary>What the user does in the next dialogs the console opens, one step per dialog (others are closed).</summary>
+    protected void Dialogs(params Action<Form>[] steps)
+    {
+        foreach (Action<Form> step in steps)
+            m_steps.AddLast(step);
+    }
+
+    /// <summary>A custom user in the directory (as CustomUserPage makes one).</summary>
+    protected static void CreateUser(string name)
+    {
+        PMDirectoryLib.IPMDirectoryObject user = (PMDirectoryLib.IPMDirectoryObject)new PMDirectoryLib.PMDirectoryClass().CreateObject(PMDirectoryLib.EObjectTypes.EUser);
+        user.Name = name;
+        user.EmailAddress = name + "@example.com";
+        user.SaveChanges();
+    }
+
+    /// <summary>In the users and groups dialog: Add, find the user by name, OK, then OK.</summary>
+    protected Action<Form> ChooseUser(string name)
+    {
+        return form =>
+        {
+            UsersAndGroupsIntermediateDialog page = Find<UsersAndGroupsIntermediateDialog>(form);
+            m_steps.AddFirst(find =>
+            {
+                Get<TextBox>(find, "txtName").Text = name;
+                Call(find, "btnFindNow_Click", null, EventArgs.Empty);
+                Get<ListView>(find, "lstResults").Items[0].Selected = true;
+                Click(Get<Button>(find, "btnOK"));
+            });
+            Call(page, "btnAdd_Click", null, EventArgs.Empty);
+            OK(form);
+        };
+    }
+
+    /// <summary>Fails with what went wrong in a dialog step.</summary>
+    protected void DialogsDone()
+    {
+        if (m_stepError != null)
+            throw new Exception("A dialog step failed", m_stepError);
+    }
+
+    /// <summary>Presses a settings dialog's OK.</summary>
+    protected static void OK(Form settingsDialog)
+    {
+        Click(Get<Button>(settingsDialog, "buttonOK"));
+    }
+
+    /// <summary>The first control of type T inside a form or control.</summary>
+    protected static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control c in parent.Controls)
+        {
+            T found = c as T ?? Find<T>(c);
+            if (found != null)
+                return found;
+        }
+        return null;
+    }
+
+    /// <summary>A click on a control (e.g. a status indicator).</summary>
+    protected static void Click(Control control)
+    {
+        Call(control, "OnClick", EventArgs.Empty);
+    }
+
+    /// <summary>Saves (ApplyChanges) and starts a new console on the saved configuration.</summary>
+    protected void SaveAndRestart()
+    {
+        DialogsDone();
+        m_admin.ApplyChanges();
+        Connect();
+    }
+
+    public void Dispose()
+    {
+        m_closer.Dispose();
+        Directory.Delete(m_install, true);
+    }
+
+    void PMSnapinLib.IPMSnapin.RemoveNodes() { }
+    void PMSnapinLib.IPMSnapin.ShowContextHelp() { }
+
+    protected IConfig BackEnd
+    {
+        get { return m_admin.GetAdminConfigProvider().BackEndConfig; }
+    }
+
+    /// <summary>A pane as the snap-in shows it (Initialise, OnShow).</summary>
+    protected T ShowPane<T>() where T : Control, IResultPane, new()
+    {
+        T pane = new T();
+        ((IResultPane)pane).Initialise(m_admin);
+        ((IResultPane)pane).OnShow();
+        return pane;
+    }
+
+    /// <summary>A control or field of a pane/page (the designer's private fields).</summary>
+    protected static T Get<T>(object owner, string name)
+    {
+        for (Type t = owner.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (f != null)
+                return (T)f.GetValue(owner);
+        }
+        throw new MissingFieldException(owner.GetType().Name, name);
+    }
+
+    /// <summary>Calls a private handler of a pane/page as its control's event would.</summary>
+    protected static object Call(object owner, string name, params object[] args)
+    {
+        for (Type t = owner.GetType(); t != null; t = t.BaseType)
+        {
+            MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            if (m != null)
+                return m.Invoke(owner, args);
+        }
+        throw new MissingMethodException(owner.GetType().Name, name);
+    }
+}
