@@ -49,7 +49,8 @@ public abstract class ConsoleFixture : IDisposable, PMSnapinLib.IPMSnapin
                 {
                     Action<Form> step = m_steps.First.Value;
                     m_steps.RemoveFirst();
-                    step(form);
+                    // run outside the tick: a step that opens another dialog must not hold the timer
+                    form.BeginInvoke(step, form);
                 }
                 else
                 {

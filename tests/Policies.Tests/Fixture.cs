@@ -53,7 +53,7 @@ public abstract class ConsoleFixture : IDisposable, PMSnapinLib.IPMSnapin
                 {
                     Action<Form> step = m_steps.First.Value;
                     m_steps.RemoveFirst();
-                    form.BeginInvoke(new Action<Form>(f => { try { step(f); } catch (Exception ex) { m_stepError = ex; f.Close(); } }), form);   // after this tick, so dialogs the step opens are seen
+                    form.BeginInvoke(new Action<Form>(f => { try { step(f); } catch (Exception ex) { m_stepError = ex; } if (f.DialogResult == DialogResult.None) { m_stepError = m_stepError ?? new Exception(f.Text + " left open"); f.Close(); } }), form);   // after this tick, so dialogs the step opens are seen
                 }
                 else
                     form.BeginInvoke(new MethodInvoker(form.Close));

@@ -50,7 +50,7 @@ public class StoreAntiVirusTests : ConsoleFixture
             Assert.Equal(new TimeSpan(19, 15, 0), Get<DateTimePicker>(stores, "timeTo").Value.TimeOfDay);
             Assert.False(Get<CheckBox>(Find<ExchangeStoreScanSettingsPage>(form), "chkScanInsideArchv").Checked);
             shown = true;
-            form.Close();
+            form.DialogResult = DialogResult.Cancel;
         });
         Call(pane, "taskItem3_Click", null, EventArgs.Empty);
         DialogsDone();

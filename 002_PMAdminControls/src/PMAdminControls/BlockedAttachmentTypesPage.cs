@@ -505,6 +505,14 @@ namespace PMAdminControls
 
         private void UpdateAttachments()
         {
+            // a group change only filters the bound rows (Mono fails to rebind a grid that has a current cell)
+            BindingSource bound = listViewAttachmentTypes.DataSource as BindingSource;
+            if (bound != null)
+            {
+                bound.Filter = String.Format("{0}='{1}'", c_ColGroupName, ((string)comboBoxGroups.SelectedItem ?? String.Empty).Replace("'", "''"));
+                UpdateAttachmentSelectionDisplay();
+                return;
+            }
             BindingSource m_bindingSource = new BindingSource();
             m_bindingSource.DataSource = m_dtAttachments;
             m_bindingSource.Filter = String.Format("{0}='{1}'", c_ColGroupName, ((string)comboBoxGroups.SelectedItem ?? String.Empty).Replace("'", "''"));

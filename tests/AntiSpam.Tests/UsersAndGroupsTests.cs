@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using autoconfigLib;
+using PMAdminControls;
+using Xunit;
+
+/// <summary>C20-C23: custom users and groups, group members, the end-user quarantine digest (no directory server).</summary>
+public class UsersAndGroupsTests : ConsoleFixture
+{
+    private void ShowPage(string pageManagerMethod, object arg)
+    {
+        typeof(PageManager).GetMethod(pageManagerMethod, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new[] { arg });
+    }
+
+    private static string[] Listed(CustomUsersAndGroupsPage page)
+    {
+        return Get<ListView>(page, "listCustomUsersAndGroups").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(t => t, StringComparer.Ordinal).ToArray();
+    }
+
+    [Fact]
+    public void C20_C21_C22_CustomUserAndGroupWithAMemberAreCreatedListedAndDeleted()
+    {
+        string[] afterCreate = null, afterDelete = null;
+        Dialogs(form =>
+        {
+            CustomUsersAndGroupsPage page = Find<CustomUsersAndGroupsPage>(form);
+            Dialogs(user =>
+            {
+                CustomUserPage details = Find<CustomUserPage>(user);
+                Get<TextBox>(details, "txtDisplayName").Text = "Carol Custom";
+                Get<TextBox>(details, "txtPrimaryEmailAddress").Text = "carol@example.com";
+                OK(user);
+            });
+            Call(page, "btnNewUser_Click", null, EventArgs.Empty);
+            Dialogs(group =>
+            {
+                CustomGroupPage details = Find<CustomGroupPage>(group);
+                Get<TextBox>(details, "txtGroupName").Text = "Partners";
+                Dialogs(find =>
+                {
+                    Get<TextBox>(find, "txtName").Text = "Carol*";
+                    Get<CheckBox>(find, "chkCustomOnly").Checked = true;
+                    Call(find, "btnFindNow_Click", null, EventArgs.Empty);
+                    Get<ListView>(find, "lstResults").Items[0].Selected = true;
+                    Click(Get<Button>(find, "btnOK"));
+                });
+                Call(details, "btnAdd_Click", null, EventArgs.Empty);
+                Assert.Single(Get<ListView>(details, "lstviewUsersAndGroups").Items);
+                OK(group);
+            });
+            Call(page, "btnNewGroup_Click", null, EventArgs.Empty);
+            afterCreate = Listed(page);
+            ListView list = Get<ListView>(page, "listCustomUsersAndGroups");
+            list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Partners").Selected = true;
+            Call(page, "btnRemove_Click", null, EventArgs.Empty);
+            afterDelete = Listed(page);
+            Click(Get<Button>(form, "buttonOK"));
+        });
+        ShowPage("ShowCustomUsersAndGroupsPage", m_admin);
+
+        Assert.Equal(new[] { "Carol Custom", "Partners" }, afterCreate);
+        Assert.Equal(new[] { "Carol Custom" }, afterDelete);
+    }
+
+    [Fact]
+    public void C23_QuarantineDigestSettingsAreSavedAndShownAgain()
+    {
+        Dialogs(form =>
+        {
+            QuarantineMessageSourcePage page = Find<QuarantineMessageSourcePage>(form);
+            Get<CheckBox>(page, "chkEnableQuarantineDigest").Checked = true;
+            Get<RadioButton>(page, "rdTwice").Checked = true;
+            Get<CheckBox>(page, "chkFri").Checked = false;
+            Get<TextBox>(page, "txtDigestSubjct").Text = "Digest subject";
+            OK(form);
+        });
+        ShowPage("ShowQuarantineMessageSourcePage", m_admin.GetAdminConfigProvider());
+
+        SaveAndRestart();
+
+        IEndUserQuarConfig digest = BackEnd.SmtpConfig.EndUserQuarConfig;
+        Assert.True(digest.QuarDigestEnabled);
+        Assert.Equal(1, digest.QuarDigestFrequency);
+        Assert.Equal("Digest subject", digest.QuarDigestSubject);
+        Assert.Equal(30, digest.QuarDigestDays);
+    }
+}
