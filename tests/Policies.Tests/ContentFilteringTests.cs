@@ -140,7 +140,7 @@ public class ContentFilteringTests : ConsoleFixture
         Assert.True(shown);
     }
 
-    [Fact(Skip = "Mono raises no RowsAdded for the bound phrase grids, so BlockedPhrasesPage Add fails (Rows[-1]) and the grid of the tab not shown has no columns on OK; see the report")]
+    [Fact]
     public void C28_BlockedPhrasesExportAndImportAndSearchInsideArchives()
     {
         string file = Path.Combine(m_install, "phrases.txt");
@@ -150,7 +150,8 @@ public class ContentFilteringTests : ConsoleFixture
             BlockedPhrasesPage page = Find<BlockedPhrasesPage>(form);
             Call(page, "btnAdd_Click", null, EventArgs.Empty);
             DataGridView grid = Get<DataGridView>(page, "listViewStringPhrases");
-            grid[0, grid.RowCount - 1].Value = "free money";
+            grid.EditingControl.Text = "free money";
+            grid.EndEdit();
             Dialogs(ChooseFile(Get<SaveFileDialog>(page, "saveFileDlg"), file, 1));
             Call(page, "btnExport_Click", null, EventArgs.Empty);
             OK(form);
@@ -175,7 +176,7 @@ public class ContentFilteringTests : ConsoleFixture
         Assert.False(((IContentScanSettings)BackEnd.SmtpConfig.ContentScanSettings).SearchInsideArchives);
     }
 
-    [Theory(Skip = "Mono raises no RowsAdded for the bound phrase grids, so BlockedPhrasesPage Add fails (Rows[-1]) and the grid of the tab not shown has no columns on OK; see the report")]
+    [Theory]
     [InlineData(DialogResult.Yes, new[] { "cheap pills", "free money" })]
     [InlineData(DialogResult.No, new[] { "free money" })]
     public void ImportAddsToOrReplacesThePhrasesAlreadyListed(DialogResult addOrReplace, string[] expected)

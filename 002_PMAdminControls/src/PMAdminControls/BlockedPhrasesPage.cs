@@ -79,8 +79,8 @@ namespace PMAdminControls
             m_dtString.Columns.Add("     " + Resources.BLK_PHRASES_BODYTEXT, Type.GetType("System.Boolean"));
             m_dtString.Columns.Add("     " + Resources.BLK_PHRASES_ATT, Type.GetType("System.Boolean"));
             m_dtStringView = new DataView(m_dtString);
+            AddColumns(listViewStringPhrases, m_dtString);
             listViewStringPhrases.DataSource = m_dtStringView;
-            listViewStringPhrases.AutoGenerateColumns = false;
             FormsUtils.ForceCommitOnCheckBoxStateChange(listViewStringPhrases);
 
             m_dtRegex = new DataTable();
@@ -89,8 +89,8 @@ namespace PMAdminControls
             m_dtRegex.Columns.Add("     " + Resources.BLK_PHRASES_BODYTEXT, Type.GetType("System.Boolean"));
             m_dtRegex.Columns.Add("     " + Resources.BLK_PHRASES_ATT, Type.GetType("System.Boolean"));
             m_dtRegexView = new DataView(m_dtRegex);
+            AddColumns(listViewRegexPhrases, m_dtRegex);
             listViewRegexPhrases.DataSource = m_dtRegexView;
-            listViewRegexPhrases.AutoGenerateColumns = false;
             FormsUtils.ForceCommitOnCheckBoxStateChange(listViewRegexPhrases);
 
             //Get the admin config provider.
@@ -152,6 +152,20 @@ namespace PMAdminControls
         }
 
         #endregion
+
+        // Mono drops generated columns on a rebind (import) and makes none for a tab not yet shown: the columns are made here
+        private static void AddColumns(DataGridView grid, DataTable dt)
+        {
+            grid.AutoGenerateColumns = false;
+            foreach (DataColumn column in dt.Columns)
+            {
+                DataGridViewColumn gridColumn = column.DataType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                gridColumn.Name = gridColumn.HeaderText = gridColumn.DataPropertyName = column.ColumnName;
+                gridColumn.ValueType = column.DataType;
+                gridColumn.SortMode = DataGridViewColumnSortMode.Automatic;
+                grid.Columns.Add(gridColumn);
+            }
+        }
        
         private void CreateCheckBoxHeaders()
         {
@@ -435,6 +449,12 @@ namespace PMAdminControls
                 do
                 {
                 } while (!AddRow(m_ulstRegexEntries, m_dtRegex, m_ulstRegexEntries.GetUniqueName(Resources.NEW_VALUE), true, true, false));
+                // Mono raises no RowsAdded for a bound row and sets no current cell: the new row is the last one
+                if (m_iCurrentRow < 0)
+                {
+                    m_iCurrentRow = this.listViewRegexPhrases.RowCount - 1;
+                    this.listViewRegexPhrases.CurrentCell = this.listViewRegexPhrases.Rows[m_iCurrentRow].Cells[0];
+                }
                 UpdateCheckBoxHeader(listViewRegexPhrases, SearchType.Regex);
                 SetGridButtonStatus(listViewRegexPhrases);
                 this.listViewRegexPhrases.ClearSelection();
@@ -450,6 +470,12 @@ namespace PMAdminControls
                 do
                 {
                 } while (!AddRow(m_ulstStringEntries, m_dtString, m_ulstStringEntries.GetUniqueName(Resources.NEW_VALUE), true, true, false));
+                // Mono raises no RowsAdded for a bound row and sets no current cell: the new row is the last one
+                if (m_iCurrentRow < 0)
+                {
+                    m_iCurrentRow = this.listViewStringPhrases.RowCount - 1;
+                    this.listViewStringPhrases.CurrentCell = this.listViewStringPhrases.Rows[m_iCurrentRow].Cells[0];
+                }
                 UpdateCheckBoxHeader(listViewStringPhrases, SearchType.String);
                 SetGridButtonStatus(listViewStringPhrases);
                 this.listViewStringPhrases.ClearSelection();
