@@ -104,22 +104,28 @@ namespace XPExplorerBar
     }
 
     /// <summary>The controls (usually TaskItems) shown in an Expando's body; each is also one of the Expando's controls.</summary>
-    public class ItemCollection : Collection<Control>
+    public class ItemCollection : OwnedControlCollection<Control>
     {
-        private readonly Expando m_owner;
+        internal ItemCollection(Expando owner) : base(owner) { }
+    }
 
-        internal ItemCollection(Expando owner)
+    /// <summary>A list of controls each also in its owner's Controls; the owner is laid out again on each change.</summary>
+    public abstract class OwnedControlCollection<T> : Collection<T> where T : Control
+    {
+        private readonly Control m_owner;
+
+        internal OwnedControlCollection(Control owner)
         {
             m_owner = owner;
         }
 
-        public void AddRange(Control[] controls)
+        public void AddRange(T[] controls)
         {
-            foreach (Control control in controls)
+            foreach (T control in controls)
                 Add(control);
         }
 
-        protected override void InsertItem(int index, Control item)
+        protected override void InsertItem(int index, T item)
         {
             base.InsertItem(index, item);
             m_owner.Controls.Add(item);
@@ -128,7 +134,7 @@ namespace XPExplorerBar
 
         protected override void RemoveItem(int index)
         {
-            Control item = this[index];
+            T item = this[index];
             base.RemoveItem(index);
             m_owner.Controls.Remove(item);
             m_owner.PerformLayout();
@@ -136,13 +142,13 @@ namespace XPExplorerBar
 
         protected override void ClearItems()
         {
-            foreach (Control item in this)
+            foreach (T item in this)
                 m_owner.Controls.Remove(item);
             base.ClearItems();
             m_owner.PerformLayout();
         }
 
-        protected override void SetItem(int index, Control item)
+        protected override void SetItem(int index, T item)
         {
             m_owner.Controls.Remove(this[index]);
             base.SetItem(index, item);

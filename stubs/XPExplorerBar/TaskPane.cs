@@ -34,51 +34,9 @@ namespace XPExplorerBar
     }
 
     /// <summary>The Expandos of a TaskPane, top to bottom; each is also one of the pane's controls.</summary>
-    public class ExpandoCollection : Collection<Expando>
+    public class ExpandoCollection : OwnedControlCollection<Expando>
     {
-        private readonly TaskPane m_owner;
-
-        internal ExpandoCollection(TaskPane owner)
-        {
-            m_owner = owner;
-        }
-
-        public void AddRange(Expando[] expandos)
-        {
-            foreach (Expando expando in expandos)
-                Add(expando);
-        }
-
-        protected override void InsertItem(int index, Expando item)
-        {
-            base.InsertItem(index, item);
-            m_owner.Controls.Add(item);
-            m_owner.PerformLayout();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            Expando item = this[index];
-            base.RemoveItem(index);
-            m_owner.Controls.Remove(item);
-            m_owner.PerformLayout();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (Expando item in this)
-                m_owner.Controls.Remove(item);
-            base.ClearItems();
-            m_owner.PerformLayout();
-        }
-
-        protected override void SetItem(int index, Expando item)
-        {
-            m_owner.Controls.Remove(this[index]);
-            base.SetItem(index, item);
-            m_owner.Controls.Add(item);
-            m_owner.PerformLayout();
-        }
+        internal ExpandoCollection(TaskPane owner) : base(owner) { }
     }
 
     public class TaskPane : ScrollableControl, ISupportInitialize
