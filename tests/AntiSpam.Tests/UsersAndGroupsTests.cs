@@ -1,9 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using autoconfigLib;
 using PMAdminControls;
+using PMDirectoryLib;
 using Xunit;
 
 /// <summary>C20-C23: custom users and groups, group members, the end-user quarantine digest (no directory server).</summary>
@@ -62,6 +64,53 @@ public class UsersAndGroupsTests : ConsoleFixture
 
         Assert.Equal(new[] { "Carol Custom", "Partners" }, afterCreate);
         Assert.Equal(new[] { "Carol Custom" }, afterDelete);
+    }
+
+    /// <summary>Chooses a file in the file dialog the console opened (Mono's dialog: file name box and Open/Save button).</summary>
+    private static void ChooseFile(FileDialog dialog, string path)
+    {
+        Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+        Click(Get<Button>(dialog, "openSaveButton"));
+    }
+
+    [Fact]
+    public void C22_GroupMembersAreImportedFromAFileAndExported()
+    {
+        IPMDirectoryObject dave = (IPMDirectoryObject)new PMDirectoryClass().CreateObject(EObjectTypes.OBJTYPE_USER);
+        dave.Name = "Dave Custom";
+        dave.EmailAddress = "dave@example.com";
+        dave.EmailAliases = new[] { "d.custom@example.com" };
+        dave.SaveChanges();
+        string import = Path.Combine(m_install, "members.txt"), export = Path.Combine(m_install, "exported.txt");
+        // a known address, an unknown one, the known one again (refused) and a blank line
+        File.WriteAllLines(import, new[] { "dave@example.com", " erin@example.com ", "d.custom@example.com", "" });
+        string[] members = null;
+        Dialogs(form =>
+        {
+            CustomUsersAndGroupsPage page = Find<CustomUsersAndGroupsPage>(form);
+            Dialogs(group =>
+            {
+                CustomGroupPage details = Find<CustomGroupPage>(group);
+                Get<TextBox>(details, "txtGroupName").Text = "Importers";
+                Dialogs(files => ChooseFile(Get<FileDialog>(details, "openFileDialog1"), import));
+                Call(details, "btnImport_Click", null, EventArgs.Empty);
+                members = Get<ListView>(details, "lstviewUsersAndGroups").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                Dialogs(files => ChooseFile(Get<FileDialog>(details, "saveFileDialog1"), export));
+                Call(details, "btnExport_Click", null, EventArgs.Empty);
+                OK(group);
+            });
+            Call(page, "btnNewGroup_Click", null, EventArgs.Empty);
+            Click(Get<Button>(form, "buttonOK"));
+        });
+        ShowPage("ShowCustomUsersAndGroupsPage", m_admin);
+
+        Assert.Equal(new[] { "Dave Custom", "erin@example.com" }, members);
+        Assert.Single(m_closed); // the warning that a duplicate was left out
+        Assert.Equal(new[] { "dave@example.com", "d.custom@example.com", "erin@example.com" }, File.ReadAllLines(export));
+        IPMDirectoryObjects found = (IPMDirectoryObjects)new PMDirectoryClass().GetObjects("Importers", "", true);
+        IPMDirectoryObjects saved = (IPMDirectoryObjects)((IPMDirectoryObject)found.Object(0)).Members;
+        Assert.Equal(new[] { "Dave Custom", "erin@example.com" },
+            Enumerable.Range(0, saved.Count).Select(i => ((IPMDirectoryObject)saved.Object(i)).Name).OrderBy(n => n, StringComparer.Ordinal));
     }
 
     [Fact]
