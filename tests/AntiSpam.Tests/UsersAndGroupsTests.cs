@@ -66,13 +66,6 @@ public class UsersAndGroupsTests : ConsoleFixture
         Assert.Equal(new[] { "Carol Custom" }, afterDelete);
     }
 
-    /// <summary>Chooses a file in the file dialog the console opened (Mono's dialog: file name box and Open/Save button).</summary>
-    private static void ChooseFile(FileDialog dialog, string path)
-    {
-        Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-        Click(Get<Button>(dialog, "openSaveButton"));
-    }
-
     [Fact]
     public void C22_GroupMembersAreImportedFromAFileAndExported()
     {
@@ -92,10 +85,10 @@ public class UsersAndGroupsTests : ConsoleFixture
             {
                 CustomGroupPage details = Find<CustomGroupPage>(group);
                 Get<TextBox>(details, "txtGroupName").Text = "Importers";
-                Dialogs(files => ChooseFile(Get<FileDialog>(details, "openFileDialog1"), import));
+                Dialogs(ChooseFile(Get<FileDialog>(details, "openFileDialog1"), import));
                 Call(details, "btnImport_Click", null, EventArgs.Empty);
                 members = Get<ListView>(details, "lstviewUsersAndGroups").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
-                Dialogs(files => ChooseFile(Get<FileDialog>(details, "saveFileDialog1"), export));
+                Dialogs(ChooseFile(Get<FileDialog>(details, "saveFileDialog1"), export));
                 Call(details, "btnExport_Click", null, EventArgs.Empty);
                 OK(group);
             });

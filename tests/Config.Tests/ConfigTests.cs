@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using autoconfigLib;
 using ConfigManagerLib;
-using Microsoft.Win32;
 using ServiceStubs;
 using Xunit;
 using Action = autoconfigLib.Action;
@@ -12,35 +11,17 @@ using Action = autoconfigLib.Action;
 public class ConfigTests : IDisposable
 {
     private const CONFIG_TYPE NonLocal = CONFIG_TYPE.SED_MGR_INT | CONFIG_TYPE.SED_QUAR_INT | CONFIG_TYPE.SED_SMTP_INT;
-    private readonly string m_install = Path.Combine(Path.GetTempPath(), "configtests-" + Guid.NewGuid().ToString("N"));
-    private readonly object m_oldInstallPath;
+    private readonly TestInstall m_testInstall = new TestInstall();
+    private readonly string m_install;
 
     public ConfigTests()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "defaultconfig", "SMTPConfig.xml")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
-        Directory.CreateDirectory(Path.Combine(m_install, "bin"));
-        foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
-            File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            m_oldInstallPath = key.GetValue(ServiceData.InstallValue);
-            key.SetValue(ServiceData.InstallValue, m_install);
-        }
+        m_install = m_testInstall.Folder;
     }
 
     public void Dispose()
     {
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            if (m_oldInstallPath == null)
-                key.DeleteValue(ServiceData.InstallValue, false);
-            else
-                key.SetValue(ServiceData.InstallValue, m_oldInstallPath);
-        }
-        Directory.Delete(m_install, true);
+        m_testInstall.Dispose();
     }
 
     private static GeneralConfigClass General(IConfigData data)

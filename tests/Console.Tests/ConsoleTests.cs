@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Microsoft.Win32;
 using PMAdminControls;
-using ServiceStubs;
 using Xunit;
 
 /// <summary>
@@ -18,7 +16,8 @@ using Xunit;
 public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
 {
     private static readonly string s_registry = Path.Combine(Path.GetTempPath(), "consoletests-registry-" + Guid.NewGuid().ToString("N"));
-    private readonly string m_install = Path.Combine(Path.GetTempPath(), "consoletests-" + Guid.NewGuid().ToString("N"));
+    private readonly TestInstall m_testInstall = new TestInstall();
+    private readonly string m_install;
     private readonly Timer m_closer = new Timer { Interval = 200 };
     private readonly List<string> m_dialogs = new List<string>();
     private readonly IAdminManager m_admin;
@@ -30,15 +29,7 @@ public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
 
     public ConsoleTests()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "defaultconfig", "SMTPConfig.xml")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
-        Directory.CreateDirectory(Path.Combine(m_install, "bin"));
-        foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
-            File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-            key.SetValue(ServiceData.InstallValue, m_install);
+        m_install = m_testInstall.Folder;
 
         m_closer.Tick += (o, e) =>
         {
@@ -58,7 +49,7 @@ public class ConsoleTests : IDisposable, PMSnapinLib.IPMSnapin
     public void Dispose()
     {
         m_closer.Dispose();
-        Directory.Delete(m_install, true);
+        m_testInstall.Dispose();
     }
 
     void PMSnapinLib.IPMSnapin.RemoveNodes() { }

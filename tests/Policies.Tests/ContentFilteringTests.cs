@@ -22,17 +22,6 @@ public class ContentFilteringTests : ConsoleFixture
         return (PolicyRuleExceptionRow)rule.Rows[rule.Rows.Count - 1];
     }
 
-    /// <summary>The file dialog's name box and Open/Save button, with the filter chosen (1 tab-delimited, 2 comma-separated).</summary>
-    private static Action<Form> ChooseFile(FileDialog dialog, string path, int filterIndex)
-    {
-        return form =>
-        {
-            Get<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
-            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-            Click(Get<Button>(dialog, "openSaveButton"));
-        };
-    }
-
     private static string[] Phrases(BlockedPhrasesPage page)
     {
         return Get<DataGridView>(page, "listViewStringPhrases").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).OrderBy(p => p).ToArray();
@@ -152,7 +141,7 @@ public class ContentFilteringTests : ConsoleFixture
             DataGridView grid = Get<DataGridView>(page, "listViewStringPhrases");
             grid.EditingControl.Text = "free money";
             grid.EndEdit();
-            Dialogs(ChooseFile(Get<SaveFileDialog>(page, "saveFileDlg"), file, 1));
+            Dialogs(ChooseFile(Get<SaveFileDialog>(page, "saveFileDlg"), file));
             Call(page, "btnExport_Click", null, EventArgs.Empty);
             OK(form);
         });
@@ -162,7 +151,7 @@ public class ContentFilteringTests : ConsoleFixture
         Dialogs(form =>
         {
             BlockedPhrasesPage page = Find<BlockedPhrasesPage>(form);
-            Dialogs(ChooseFile(Get<OpenFileDialog>(page, "openFileDialog"), file, 1));
+            Dialogs(ChooseFile(Get<OpenFileDialog>(page, "openFileDialog"), file));
             Call(page, "btnImport_Click", null, EventArgs.Empty);
             OK(form);
         });
@@ -190,7 +179,7 @@ public class ContentFilteringTests : ConsoleFixture
         Dialogs(form =>
         {
             BlockedPhrasesPage page = Find<BlockedPhrasesPage>(form);
-            Dialogs(ChooseFile(Get<OpenFileDialog>(page, "openFileDialog"), file, 1),
+            Dialogs(ChooseFile(Get<OpenFileDialog>(page, "openFileDialog"), file),
                     ask => { ask.DialogResult = addOrReplace; });
             Call(page, "btnImport_Click", null, EventArgs.Empty);
             shown = Phrases(page);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Dundas.Charting.WinControl;
-using Microsoft.Win32;
 using PMAdminControls;
 using ServiceStubs;
 using Xunit;
@@ -19,8 +18,8 @@ using Xunit;
 /// </summary>
 public class ReportingTests : IDisposable, PMSnapinLib.IPMSnapin
 {
-    private readonly string m_install = Path.Combine(Path.GetTempPath(), "reportingtests-" + Guid.NewGuid().ToString("N"));
-    private readonly object m_oldInstallPath;
+    private readonly TestInstall m_testInstall = new TestInstall();
+    private readonly string m_install;
     private readonly Timer m_closer = new Timer { Interval = 200 };
     private readonly List<string> m_dialogs = new List<string>();
     private Func<Form, bool> m_handler;   // handles a dialog (true: leave it open) before the closer answers it
@@ -29,18 +28,7 @@ public class ReportingTests : IDisposable, PMSnapinLib.IPMSnapin
 
     public ReportingTests()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "defaultconfig", "SMTPConfig.xml")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
-        Directory.CreateDirectory(Path.Combine(m_install, "bin"));
-        foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
-            File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            m_oldInstallPath = key.GetValue(ServiceData.InstallValue);
-            key.SetValue(ServiceData.InstallValue, m_install);
-        }
+        m_install = m_testInstall.Folder;
 
         m_closer.Tick += (o, e) =>
         {
@@ -64,14 +52,7 @@ public class ReportingTests : IDisposable, PMSnapinLib.IPMSnapin
     {
         m_closer.Dispose();
         m_host.Dispose();
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            if (m_oldInstallPath == null)
-                key.DeleteValue(ServiceData.InstallValue, false);
-            else
-                key.SetValue(ServiceData.InstallValue, m_oldInstallPath);
-        }
-        Directory.Delete(m_install, true);
+        m_testInstall.Dispose();
     }
 
     void PMSnapinLib.IPMSnapin.RemoveNodes() { }

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using Microsoft.Win32;
 using PMAdminControls;
-using ServiceStubs;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,8 +17,8 @@ using Xunit;
 /// </summary>
 public class SysConfigTests : IDisposable, PMSnapinLib.IPMSnapin
 {
-    private readonly string m_install = Path.Combine(Path.GetTempPath(), "sysconfigtests-" + Guid.NewGuid().ToString("N"));
-    private readonly object m_oldInstallPath;
+    private readonly TestInstall m_testInstall = new TestInstall();
+    private readonly string m_install;
     private readonly Timer m_user = new Timer { Interval = 100 };
     private readonly Timer m_answerer = new Timer { Interval = 100 };   // a timer does not tick again inside its own tick
     private readonly List<string> m_messages = new List<string>();
@@ -34,18 +32,7 @@ public class SysConfigTests : IDisposable, PMSnapinLib.IPMSnapin
 
     public SysConfigTests()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "defaultconfig", "SMTPConfig.xml")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
-        Directory.CreateDirectory(Path.Combine(m_install, "bin"));
-        foreach (string file in Directory.GetFiles(Path.Combine(root, "defaultconfig")))
-            File.Copy(file, Path.Combine(m_install, "defaultconfig", Path.GetFileName(file)));
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            m_oldInstallPath = key.GetValue(ServiceData.InstallValue);
-            key.SetValue(ServiceData.InstallValue, m_install);
-        }
+        m_install = m_testInstall.Folder;
 
         m_user.Tick += (o, e) => WorkSettingsDialog();
         m_user.Start();
@@ -68,14 +55,7 @@ public class SysConfigTests : IDisposable, PMSnapinLib.IPMSnapin
         m_user.Dispose();
         m_answerer.Dispose();
         m_host.Dispose();
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            if (m_oldInstallPath == null)
-                key.DeleteValue(ServiceData.InstallValue, false);
-            else
-                key.SetValue(ServiceData.InstallValue, m_oldInstallPath);
-        }
-        Directory.Delete(m_install, true);
+        m_testInstall.Dispose();
     }
 
     void PMSnapinLib.IPMSnapin.RemoveNodes() { }

@@ -154,6 +154,7 @@ namespace PMAdminControls
 
             tabControl1.Controls.Add(newPage);
             ForceTabControlToUpdateItsBounds(tabControl1);
+            newPage.Bounds = tabControl1.DisplayRectangle;  // Mono leaves a new tab page at its default size
 
             spi.page.Control.Dock = DockStyle.Fill;
 
