@@ -261,7 +261,7 @@ public class SysConfigTests : IDisposable, PMSnapinLib.IPMSnapin
         {
             dlg.Controls.OfType<TabControl>().Single().SelectedIndex = 1;
             Find<TextBox>(dlg, "txtAlertBody").Focus();
-            Click(dlg, "buttonOK");
+            typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { Keys.Enter });
             // still open on the next tick
             m_onDialog = open =>
             {

@@ -224,6 +224,25 @@ namespace PMAdminControls
 
         #region Dialog Box Events
 
+        /// <summary>
+        /// Enter in a text box clicks OK with the focus left where it is, as on Windows: Mono would first
+        /// make OK the active control, and pages that take Enter in a text box (OnPreOK) look at the focus.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Control focused = ActiveControl;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+            {
+                focused = ((ContainerControl)focused).ActiveControl;
+            }
+            if (keyData == Keys.Enter && focused is TextBoxBase)
+            {
+                buttonOK.PerformClick();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         private void buttonRestoreDefaults_Click(object sender, EventArgs e)
         {
             InvokeDelegate(sender, e, OnRestoreDefaults);
