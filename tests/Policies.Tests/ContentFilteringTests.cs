@@ -94,6 +94,8 @@ public class ContentFilteringTests : ConsoleFixture
         Dialogs(form =>
         {
             BlockedAttachmentTypesPage types = Find<BlockedAttachmentTypesPage>(form);
+            // the shown grid keeps its tick, type and threat-level columns
+            Assert.Equal(4, Get<DataGridView>(types, "listViewAttachmentTypes").Columns.Cast<DataGridViewColumn>().Count(c => c.Visible));
             DataTable catalogue = Get<DataTable>(types, "m_dtAttachments");
             catalogue.Select("Attachment_type_hidden='Visual Basic script (VBS)'")[0]["Selected"] = true;
             Find<TabControl>(form).SelectedIndex = 1;

@@ -516,6 +516,8 @@ namespace PMAdminControls
             BindingSource m_bindingSource = new BindingSource();
             m_bindingSource.DataSource = m_dtAttachments;
             m_bindingSource.Filter = String.Format("{0}='{1}'", c_ColGroupName, ((string)comboBoxGroups.SelectedItem ?? String.Empty).Replace("'", "''"));
+            // the grid's window first: Mono rebinds a grid when its window is made, dropping the columns generated below
+            IntPtr gridWindow = listViewAttachmentTypes.Handle;
             listViewAttachmentTypes.DataSource = m_bindingSource;
 
             listViewAttachmentTypes.Columns[c_ColHiddenAttType].Visible = false;
