@@ -260,11 +260,11 @@ namespace XPExplorerBar
             {
                 if (m_autoLayout)
                 {
-                    int height = item.Height;
+                    int width = Math.Max(Width - 2 * Padding_, 0), height = item.Height;
                     TaskItem taskItem = item as TaskItem;
                     if (taskItem != null)
-                        height = taskItem.PreferredHeight;
-                    item.SetBounds(Padding_, y, Math.Max(Width - 2 * Padding_, 0), height);
+                        height = taskItem.GetPreferredHeight(width);
+                    item.SetBounds(Padding_, y, width, height);
                     y += height + ItemSpacing;
                 }
             }

@@ -22,10 +22,12 @@ namespace XPExplorerBar
             FlatAppearance.BorderSize = 0;
         }
 
-        /// <summary>The height an Expando gives the item: one line of text or the image, whichever is taller.</summary>
-        internal int PreferredHeight
+        /// <summary>The height an Expando of the given item width gives the item: its text wrapped to that width, or the image, whichever is taller.</summary>
+        internal int GetPreferredHeight(int width)
         {
-            get { return Math.Max(Font.Height, ImageSize) + 2; }
+            int textWidth = Math.Max(width - (Image != null ? ImageSize + Gap : 0), 1);
+            int textHeight = TextRenderer.MeasureText(Text, Font, new Size(textWidth, int.MaxValue), TextFormatFlags.WordBreak).Height;
+            return Math.Max(Math.Max(textHeight, Font.Height), ImageSize) + 2;
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -78,7 +80,7 @@ namespace XPExplorerBar
             using (Font font = m_hot && Enabled ? new Font(Font, Font.Style | FontStyle.Underline) : null)
             {
                 TextRenderer.DrawText(g, Text, font ?? Font, new Rectangle(x, 0, Math.Max(Width - x, 0), Height), color,
-                                      TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+                                      TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.WordBreak);
             }
             if (Focused && ShowFocusCues)
                 ControlPaint.DrawFocusRectangle(g, ClientRectangle);
