@@ -185,7 +185,7 @@ namespace PMAdminControls
             this.lstResults.Columns.Add("Type", 80);
             this.lstResults.Columns.Add("Name", 150);
             this.lstResults.Columns.Add("E-mail address", 170);
-            this.lstResults.Columns.Add("Description", 120);
+            this.lstResults.Columns.Add("Description", 110);
             this.lstResults.FullRowSelect = true;
             this.lstResults.HideSelection = false;
             this.lstResults.Location = new Point(12, 94);
