@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using ExchangeHost;
 using MailSendingLib;
-using Microsoft.Win32;
 using ServiceStubs;
 using Xunit;
 
@@ -13,34 +12,12 @@ public class AgentsTests : IDisposable
 {
     private const string Trigger = "PureMessage.Trigger@95B5EF1C.A6B4.483e.B662.9BF25F4DB9E7";
     private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
-    private static readonly string Repo = FindRepo();
-    private readonly string m_install = Path.Combine(Path.GetTempPath(), "agents-tests-" + Guid.NewGuid().ToString("N"));
-    private readonly object m_savedPath;
-
-    public AgentsTests()
-    {
-        Directory.CreateDirectory(Path.Combine(m_install, "defaultconfig"));
-        foreach (string f in Directory.GetFiles(Path.Combine(Repo, "defaultconfig")))
-            File.Copy(f, Path.Combine(m_install, "defaultconfig", Path.GetFileName(f)));
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            m_savedPath = key.GetValue(ServiceData.InstallValue);
-            key.SetValue(ServiceData.InstallValue, m_install);
-        }
-    }
+    private static readonly string Repo = TestInstall.Root;
+    private readonly TestInstall m_testInstall = new TestInstall();
 
     public void Dispose()
     {
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-            if (m_savedPath == null) key.DeleteValue(ServiceData.InstallValue, false); else key.SetValue(ServiceData.InstallValue, m_savedPath);
-        Directory.Delete(m_install, true);
-    }
-
-    private static string FindRepo()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "defaultconfig"))) dir = Path.GetDirectoryName(dir);
-        return dir;
+        m_testInstall.Dispose();
     }
 
     private static byte[] Sample(string name) { return File.ReadAllBytes(Path.Combine(Repo, "stubs", "ExchangeHost", "samples", name)); }

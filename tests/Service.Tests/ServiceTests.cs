@@ -4,7 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Microsoft.Win32;
 using PMDirectoryLib;
 using ReportManagerLib;
 using SavexSrvcLib;
@@ -14,28 +13,13 @@ using JOB_STATUS = SavexDefs.JobStatus.SVX_JOB_STATUS;
 
 public class ServiceTests : IDisposable
 {
-    private readonly string m_install = Path.Combine(Path.GetTempPath(), "service-tests-" + Guid.NewGuid().ToString("N"));
-    private readonly object m_savedPath;
+    private readonly TestInstall m_testInstall = new TestInstall();
     private readonly RprtManagerClass m_reports = new RprtManagerClass();
     private static readonly DateTime Today = DateTime.Today;
 
-    public ServiceTests()
-    {
-        Directory.CreateDirectory(m_install);
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            m_savedPath = key.GetValue(ServiceData.InstallValue);
-            key.SetValue(ServiceData.InstallValue, m_install);
-        }
-    }
-
     public void Dispose()
     {
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ServiceData.InstallKey))
-        {
-            if (m_savedPath == null) key.DeleteValue(ServiceData.InstallValue, false); else key.SetValue(ServiceData.InstallValue, m_savedPath);
-        }
-        Directory.Delete(m_install, true);
+        m_testInstall.Dispose();
     }
 
     private static void Log(DateTime local, string category, string server = "MX1", string job = "SMTP", string threat = "", string recipients = "bob@example.com")

@@ -111,12 +111,12 @@ namespace PMAdminControls
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(360, 157);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.txtServerName);
-            this.Controls.Add(this.rbOtherComputer);
-            this.Controls.Add(this.rbLocalComputer);
             this.Controls.Add(this.lblServer);
+            this.Controls.Add(this.rbLocalComputer);
+            this.Controls.Add(this.rbOtherComputer);
+            this.Controls.Add(this.txtServerName);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
