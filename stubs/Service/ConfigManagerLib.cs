@@ -34,7 +34,7 @@ namespace ConfigManagerLib
 
     public enum GROUP_TYPE
     {
-        PM_GROUP_SERVERS = 0
+        PM_GROUP_SERVERS = 1
     }
 
     public partial interface IConfigData

@@ -135,9 +135,12 @@ namespace PMDirectoryLib
             return e == null ? null : PMDirectoryObjectClass.FromElement(e);
         }
 
-        /// <summary>Objects whose name and description match the patterns (* and ?; empty matches all); only custom ones when asked.</summary>
+        /// <summary>Objects whose name and description match the patterns (* and ?; empty matches all; a name without either
+        /// finds the names that begin with it); only custom ones when asked.</summary>
         public object GetObjects(string name, string description, bool custom)
         {
+            if (!string.IsNullOrEmpty(name) && name.IndexOfAny(new[] { '*', '?' }) < 0)
+                name += "*";
             Func<string, string, bool> matches = (pattern, text) => string.IsNullOrEmpty(pattern)
                 || Regex.IsMatch(text ?? "", "^" + Regex.Escape(pattern).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase);
             return new PMDirectoryObjectsClass(DirectoryStore.Load().DocumentElement.ChildNodes.OfType<XmlElement>()
@@ -292,8 +295,10 @@ namespace PMDirectoryLib
         {
             IDirectoryServerConfig config = ConfigFor(serverName);
             List<PMDirectoryObjectClass> found = new List<PMDirectoryObjectClass>();
+            Dictionary<string, PMDirectoryObjectClass> byDn = new Dictionary<string, PMDirectoryObjectClass>();
+            Dictionary<PMDirectoryObjectClass, string[]> memberDns = new Dictionary<PMDirectoryObjectClass, string[]>();
             foreach (Dictionary<string, string[]> entry in Ldap.Search(config, "(|(objectClass=person)(objectClass=group)(objectClass=groupOfNames))",
-                config.AccountAttribute, config.EmailAttribute, config.EmailAliasAttribute, config.DescriptionAttribute, "objectClass", "distinguishedName"))
+                config.AccountAttribute, config.EmailAttribute, config.EmailAliasAttribute, config.DescriptionAttribute, "objectClass", "distinguishedName", "member"))
             {
                 string[] classes = Ldap.Values(entry, "objectClass");
                 EObjectTypes type = classes.Any(c => c.StartsWith("group", StringComparison.OrdinalIgnoreCase)) ? EObjectTypes.EGroup
@@ -304,8 +309,14 @@ namespace PMDirectoryLib
                 o.EmailAliases = Ldap.Values(entry, config.EmailAliasAttribute).Select(a => Regex.Replace(a, "^smtp:", "", RegexOptions.IgnoreCase)).ToArray();
                 o.Description = Ldap.Values(entry, config.DescriptionAttribute).FirstOrDefault() ?? "";
                 o.Source = config.ServerName;
-                if (o.Name.Length > 0) found.Add(o);
+                if (o.Name.Length == 0) continue;
+                found.Add(o);
+                byDn[Ldap.NormalDn(Ldap.Values(entry, "adspath")[0])] = o;
+                memberDns[o] = Ldap.Values(entry, "member");
             }
+            foreach (PMDirectoryObjectClass group in found.Where(o => o.Type == EObjectTypes.EGroup))
+                foreach (string dn in memberDns[group].Select(Ldap.NormalDn).Where(byDn.ContainsKey))
+                    ((PMDirectoryObjectsClass)group.Members).AddObject(byDn[dn]);
             XmlDocument doc = DirectoryStore.Load();
             foreach (XmlElement old in doc.DocumentElement.ChildNodes.OfType<XmlElement>().Where(e => e.GetAttribute("source") == config.ServerName).ToList())
                 doc.DocumentElement.RemoveChild(old);
@@ -416,6 +427,7 @@ namespace PMDirectoryLib
                         Dictionary<string, string[]> entry = new Dictionary<string, string[]>();
                         foreach (DictionaryEntry property in properties)
                             entry[property.Key.ToString().ToLowerInvariant()] = ((IEnumerable)property.Value).Cast<object>().Select(v => v is byte[] ? Convert.ToBase64String((byte[])v) : v.ToString()).ToArray();
+                        entry["adspath"] = new[] { (string)result.GetType().GetProperty("Path").GetValue(result, null) };
                         entries.Add(entry);
                     }
                     return entries;
@@ -425,6 +437,14 @@ namespace PMDirectoryLib
             {
                 throw ex.InnerException;
             }
+        }
+
+        /// <summary>A distinguished name (or the LDAP path ending in one) in one form for comparing: lower case, no spaces around separators.</summary>
+        internal static string NormalDn(string dn)
+        {
+            if (dn.StartsWith("LDAP://", StringComparison.OrdinalIgnoreCase))
+                dn = dn.Substring(dn.IndexOf('/', 7) + 1);
+            return Regex.Replace(dn, @"\s*([,=])\s*", "$1").ToLowerInvariant();
         }
 
         private static string NullIfEmpty(string s)

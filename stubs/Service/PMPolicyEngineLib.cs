@@ -2,10 +2,12 @@
 // - on an envelope scan, drops a message whose sender is on the block list's senders (DoNotDeliver);
 // - on a content scan, replaces each body part holding the EICAR test string with a replacement text, and stamps
 //   a message holding the GTUBE spam test string with the top SCL (9);
-// and adds each scanned message to the service's counters and message log. The message it scans is handed to it
+// and adds each scanned message to the service's counters and message log, in its direction from the saved internal
+// domains. The message it scans is handed to it
 // as IPMMessage / IPMBodyPart, which the agents' wrappers (004 E12Message, E12BodyPart) implement.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using ServiceStubs;
@@ -205,11 +207,12 @@ namespace PMPolicyEngineLib
             MessageLogEntry entry = new MessageLogEntry
             {
                 Time = DateTime.UtcNow, Server = Environment.MachineName, Job = SavexDefs.JobName.SAVEX_SMTP_JOBNAME,
-                Direction = "Inbound", Sender = email.Sender.EnvelopeAddress ?? "", Subject = email.Message.Subject ?? ""
+                Sender = email.Sender.EnvelopeAddress ?? "", Subject = email.Message.Subject ?? ""
             };
             List<string> recipients = new List<string>();
             for (int i = 0; i < email.Recipients.Count; i++) recipients.Add(email.Recipients[i].EnvelopeAddress);
             entry.Recipients = string.Join(";", recipients.ToArray());
+            entry.Direction = DirectionOf(entry.Sender, recipients);
 
             if (scanEnvelope && IsBlockedSender(entry.Sender))
             {
@@ -232,8 +235,8 @@ namespace PMPolicyEngineLib
                 entry.Category = "Virus";
                 entry.ThreatName = "EICAR-Test-File";
                 entry.Action = "Replaced";
-                Count(SMTP_COUNTER.SVX_SMTP_INBOUND_INFECTED_MSG_COUNT, 1);
-                Count(SMTP_COUNTER.SVX_SMTP_INBOUND_REPLACED_ATTACH_COUNT, replaced);
+                Count(entry.Direction, "INFECTED_MSG_COUNT", 1);
+                Count(entry.Direction, "REPLACED_ATTACH_COUNT", replaced);
             }
             else
             {
@@ -242,15 +245,24 @@ namespace PMPolicyEngineLib
             }
             if (spam)
             {
-                Count(SMTP_COUNTER.SVX_SMTP_INBOUND_SPAM_MSG_COUNT, 1);
+                Count(entry.Direction, "SPAM_MSG_COUNT", 1);
                 if (email.IsChangeable && email.SCL < c_SpamScl)
                 {
                     email.SCL = c_SpamScl;
                     email.Changed |= (int)PMSMTP_UPDATE_FLAGS.EE_SU_SCL;
                 }
             }
-            Count(SMTP_COUNTER.SVX_SMTP_INBOUND_DELIVERED_MSG_COUNT, 1);
+            Count(entry.Direction, "DELIVERED_MSG_COUNT", 1);
             MessageLog.Append(entry);
+        }
+
+        /// <summary>Internal when the sender and every recipient are in the saved internal domains, Outbound when the
+        /// sender alone is, else Inbound.</summary>
+        private string DirectionOf(string sender, List<string> recipients)
+        {
+            object[] domains = (object[])m_config.InternalDomainsArray;
+            Func<string, bool> isInternal = address => domains.Any(d => (address ?? "").EndsWith("@" + d, StringComparison.OrdinalIgnoreCase));
+            return !isInternal(sender) ? "Inbound" : recipients.All(isInternal) ? "Internal" : "Outbound";
         }
 
         private bool IsBlockedSender(string sender)
@@ -285,6 +297,12 @@ namespace PMPolicyEngineLib
                 part.PutReplacementText(string.Format(c_ReplacementText, name.Length > 0 ? name : part.ContentMediaType));
                 replaced++;
             }
+        }
+
+        /// <summary>Adds to the counter of that name in the direction's set ("Inbound", "Outbound", "Internal").</summary>
+        private static void Count(string direction, string counter, int delta)
+        {
+            Count((SMTP_COUNTER)Enum.Parse(typeof(SMTP_COUNTER), "SVX_SMTP_" + direction.ToUpperInvariant() + "_" + counter), delta);
         }
 
         private static void Count(SMTP_COUNTER counter, int delta)

@@ -2,6 +2,7 @@
 // on a temporary install folder holding a copy of the repo's defaultconfig/.
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ExchangeHost;
 using MailSendingLib;
@@ -122,6 +123,27 @@ public class AgentsTests : IDisposable
         MessageLogEntry last = MessageLog.Read().FindLast(e => true);
         Assert.Equal("Virus", last.Category);
         Assert.Equal(1, MessageLog.GetCounters("SMTP")[(int)SavexDefs.Counter.SVX_SMTP_COUNTER.SVX_SMTP_INBOUND_INFECTED_MSG_COUNT]);
+    }
+
+    [Fact]
+    public void MessageBetweenInternalDomainsIsReportedInternalNotInbound()
+    {
+        autoconfigLib.SMTPConfigClass smtp = new autoconfigLib.SMTPConfigClass();
+        smtp.XML = ServiceData.LoadConfig("SMTPConfig");
+        smtp.InternalDomainsArray = new object[] { "example.com", "example.org" };
+        ServiceData.SaveConfig("SMTPConfig", smtp.XML);
+        Deliver(Sample("eicar.eml"));
+
+        Func<int, int> messages = direction =>
+        {
+            object[,] volumes = (object[,])new ReportManagerLib.RprtManagerClass().GetReportData(4, DateTime.Today, DateTime.Today.AddDays(1),
+                ReportManagerLib.RprtManagerClass.FormatTable, ReportManagerLib.RprtManagerClass.ServersAll, "", null, ReportManagerLib.RprtManagerClass.JobAll,
+                direction, ReportManagerLib.RprtManagerClass.AggregateDay, 0, 0);
+            return Enumerable.Range(0, volumes.GetLength(1)).Sum(r => (int)volumes[1, r]);
+        };
+        Assert.Equal(1, messages(ReportManagerLib.RprtManagerClass.DirectionInternal));
+        Assert.Equal(0, messages(ReportManagerLib.RprtManagerClass.DirectionInbound));
+        Assert.Equal(1, MessageLog.GetCounters("SMTP")[(int)SavexDefs.Counter.SVX_SMTP_COUNTER.SVX_SMTP_INTERNAL_INFECTED_MSG_COUNT]);
     }
 
     [Fact]

@@ -39,6 +39,11 @@ cn: Staff
 member: cn=Alice Ldap,dc=example,dc=com
 member: cn=Bob Ldap,dc=example,dc=com
 description: both users
+
+dn: cn=Admins,dc=example,dc=com
+objectClass: groupOfNames
+cn: Admins
+member: cn=Alice Ldap, dc=example, dc=com
 ";
 
     public readonly int Port;
@@ -122,9 +127,13 @@ public class DirectoryServerTests : ConsoleFixture, IClassFixture<Slapd>
 
         IPMDirectoryObjects found = (IPMDirectoryObjects)new PMDirectoryClass().GetObjects("", "", false);
         IPMDirectoryObject[] objects = Enumerable.Range(0, found.Count).Select(i => (IPMDirectoryObject)found.Object(i)).OrderBy(o => o.Name).ToArray();
-        Assert.Equal(new[] { "Alice Ldap:alice@example.com:user", "Bob Ldap:bob@example.com:user", "Staff::group" },
+        Assert.Equal(new[] { "Admins::group", "Alice Ldap:alice@example.com:user", "Bob Ldap:bob@example.com:user", "Staff::group" },
             objects.Select(o => o.Name + ":" + o.EmailAddress + ":" + (o.Type == EObjectTypes.EGroup ? "group" : o.Type == EObjectTypes.EUser ? "user" : "other")));
-        Assert.Contains("a.ldap@example.com", objects[0].EmailAliases);
+        Assert.Contains("a.ldap@example.com", objects[1].EmailAliases);
+        Func<IPMDirectoryObject, string> members = group => string.Join(",", Enumerable.Range(0, ((IPMDirectoryObjects)group.Members).Count)
+            .Select(i => ((IPMDirectoryObject)((IPMDirectoryObjects)group.Members).Object(i)).Name).OrderBy(n => n));
+        Assert.Equal("Alice Ldap", members(objects[0]));
+        Assert.Equal("Alice Ldap,Bob Ldap", members(objects[3]));
     }
 
     [Theory]

@@ -42,7 +42,7 @@ public class UsersAndGroupsTests : ConsoleFixture
                 Get<TextBox>(details, "txtGroupName").Text = "Partners";
                 Dialogs(find =>
                 {
-                    Get<TextBox>(find, "txtName").Text = "Carol*";
+                    Get<TextBox>(find, "txtName").Text = "Carol";
                     Get<CheckBox>(find, "chkCustomOnly").Checked = true;
                     Call(find, "btnFindNow_Click", null, EventArgs.Empty);
                     Get<ListView>(find, "lstResults").Items[0].Selected = true;

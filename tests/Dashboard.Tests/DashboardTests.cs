@@ -234,11 +234,19 @@ public class DashboardTests : IDisposable, PMSnapinLib.IPMSnapin
     public void C9_StopAndStartTheSmtpJob()
     {
         UserControl pane = ShowActivityMonitor();
-        Click(Find(pane, "btnStop"));
+        DataGridView grid = (DataGridView)Find(pane, "dataGridView1");
+        Control start = Find(pane, "btnStart"), stop = Find(pane, "btnStop");
+        Func<string, object> text = key => typeof(AdminManager).Assembly.GetType("PMAdminControls.Properties.Resources")
+            .GetProperty(key, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        Click(stop);
         Assert.Equal(SavexDefs.JobStatus.SVX_JOB_STATUS.SVX_JOB_STATE_STOPPED, SavexSrvcLib.Jobs.GetState("SMTP"));
         Assert.Equal(SavexDefs.JobStatus.SVX_JOB_STATUS.SVX_JOB_STATE_RUNNING, SavexSrvcLib.Jobs.GetState("Realtime Store"));
-        Click(Find(pane, "btnStart"));
+        Assert.Equal(text("STOPPED"), grid.Rows[0].Cells[2].Value);
+        Assert.True(start.Enabled && !stop.Enabled, "the buttons still show a running job");
+        Click(start);
         Assert.Equal(SavexDefs.JobStatus.SVX_JOB_STATUS.SVX_JOB_STATE_RUNNING, SavexSrvcLib.Jobs.GetState("SMTP"));
+        Assert.Equal(text("RUNNING"), grid.Rows[0].Cells[2].Value);
+        Assert.True(!start.Enabled && stop.Enabled, "the buttons still show a stopped job");
     }
 
     [Fact]
