@@ -148,9 +148,16 @@ namespace IMC.Tests
         [Fact]
         public void Register_CallerOutsideTheAdministratorsGroup_IsRefused()
         {
-            // The stand-in server runs as the unprivileged user "nobody", who is not in the product administrators group.
+            // The stand-in server runs as the unprivileged user "nobody", who is not in the product administrators group,
+            // from a copy that nobody can read wherever the checkout lies.
+            string serverExe = new Uri(typeof(ManagementServer.ManagementServer).Assembly.CodeBase).LocalPath;
+            string copy = Path.Combine(Path.GetTempPath(), "imc-server-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(copy);
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(serverExe)))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            Process.Start("chmod", "-R a+rX \"" + copy + "\"").WaitForExit();
             ProcessStartInfo start = new ProcessStartInfo("runuser", string.Format("-u nobody -- mono \"{0}\" --port {1} --product {2}",
-                new Uri(typeof(ManagementServer.ManagementServer).Assembly.CodeBase).LocalPath, FreePort(), m_productUrl));
+                Path.Combine(copy, Path.GetFileName(serverExe)), FreePort(), m_productUrl));
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
@@ -165,6 +172,7 @@ namespace IMC.Tests
                 Assert.True(server.WaitForExit(30000));
                 Assert.Contains("register refused: Invoker is not member of the product administrators security group", output);
             }
+            Directory.Delete(copy, true);
             Assert.False(Registered());
         }
 
