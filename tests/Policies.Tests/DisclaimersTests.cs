@@ -45,6 +45,7 @@ public class DisclaimersTests : ConsoleFixture
         DisclaimersPane pane = ShowPane<DisclaimersPane>();
         Click(Get<StatusIndicator>(pane, "OutboundMsgsEnabledIndicator"));
         PolicyRuleExceptionRow row = AddRow(pane);
+        int withTheRow = Get<PolicyExpandoLbl>(pane, "OutboundForAllOutbMsgs").Height;
         Dialogs(ChooseUser("alice"));
         Call(pane, "OutboundForAllOutbMsgs_OnPolicyRowTitleClicked", row, EventArgs.Empty);
         Dialogs(form =>
@@ -65,6 +66,7 @@ public class DisclaimersTests : ConsoleFixture
         Assert.True(Get<StatusIndicator>(pane, "OutboundMsgsEnabledIndicator").Status);
         row = (PolicyRuleExceptionRow)Get<PolicyExpandoLbl>(pane, "OutboundForAllOutbMsgs").Rows.Cast<Control>().Single();
         Assert.Equal("alice", row.RowTitle);
+        Assert.Equal(withTheRow, Get<PolicyExpandoLbl>(pane, "OutboundForAllOutbMsgs").Height);   // the loaded row is not covered
         IDisclaimerAction alice = (IDisclaimerAction)((object[])Policy.OnDisclaimerArray)[1];
         Assert.Equal("Alice's disclaimer", alice.TextVersion);
         Assert.Equal("<p>Alice's disclaimer</p>", alice.HTMLVersion);

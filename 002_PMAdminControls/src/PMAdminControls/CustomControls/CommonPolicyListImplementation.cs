@@ -3,8 +3,8 @@
  * expandable control, and enables the Remove, Move Up and Move Down buttons to match the
  * selection. Each row's OnSelected event calls back so that only one row stays selected, and each
  * operation ends by refreshing the buttons. m_iCtlHeight holds the height the expandable control
- * should have when open. Row changes always update it but resize the control directly only while
- * it is expanded; ExpandControl applies either this height or the caller's contracted height.
+ * should have when open. Row changes resize the control by each row and update it; ExpandControl
+ * applies either this height or the caller's contracted height.
  * Every child of the container must implement ISelectableControl.
  */
 using System;
@@ -67,18 +67,15 @@ namespace PMAdminControls.CustomControls
 
         /// <summary>
         /// Container height is rebuilt as row height times the remaining count, which assumes equal
-        /// rows: three 24-pixel rows become 48. The selection is then cleared, which disables all
-        /// three buttons.
+        /// rows: three 24-pixel rows become 48. The expando shrinks by one row whatever its expanded
+        /// state, as AddNewRow grows it. The selection is then cleared, which disables all three buttons.
         /// </summary>
         public void RemoveSelected()
         {
             int iRowHeight = SelectedPolicyRowCtl.Height;
             m_plc.Height = iRowHeight * (m_plc.Controls.Count - 1);
-            if (m_bExpanded)
-            {
-                m_ctlPolicyExpando.Height = m_ctlPolicyExpando.Height - iRowHeight;
-            }
-            m_iCtlHeight -= iRowHeight;
+            m_ctlPolicyExpando.Height = m_ctlPolicyExpando.Height - iRowHeight;
+            m_iCtlHeight = m_ctlPolicyExpando.Height;
             m_plc.Controls.RemoveAt(SelectedPolicyRowIndex);
             UnselectAllRowsExcept(null);
 
@@ -125,9 +122,8 @@ namespace PMAdminControls.CustomControls
         }
 
         /// <summary>
-        /// Adds only rows not already in the container but subscribes every one; heights
-        /// accumulate, and a collapsed expando picks up the new height on the next
-        /// ExpandControl(true).
+        /// Adds only rows not already in the container but subscribes every one; the container and
+        /// the expando grow by each added row as in AddNewRow.
         /// </summary>
         public void AddInitRows(ISelectableControl[] actl)
         {
@@ -137,8 +133,9 @@ namespace PMAdminControls.CustomControls
                 if (!m_plc.Controls.Contains(ctl.Control))
                 {
                     m_plc.Controls.Add(ctl.Control);
-                    m_iCtlHeight += ctl.Control.Size.Height;
-                    m_plc.Height += ctl.Control.Size.Height;
+                    m_plc.Height = ctl.Control.Size.Height * m_plc.Controls.Count;
+                    m_ctlPolicyExpando.Height = m_ctlPolicyExpando.Height + ctl.Control.Size.Height;
+                    m_iCtlHeight = m_ctlPolicyExpando.Height;
                 }
             }
 
