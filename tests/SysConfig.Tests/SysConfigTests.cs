@@ -275,6 +275,31 @@ public class SysConfigTests : IDisposable, PMSnapinLib.IPMSnapin
     }
 
     [Fact]
+    public void RightClickInTheAlertSubjectOpensItsFieldMenu()
+    {
+        string subject = null;
+        OnPage("tocPanelAlertConfig", dlg =>
+        {
+            dlg.Controls.OfType<TabControl>().Single().SelectedIndex = 1;
+            TextBox box = Find<TextBox>(dlg, "txtAlertSubject");
+            box.Text = "";
+            // Mono's own text box menu runs a modal loop: a guard closes it, so the test fails instead of hanging
+            ContextMenu own = (ContextMenu)typeof(TextBox).GetField("menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            Timer guard = new Timer { Interval = 2000 };
+            guard.Tick += (o, e) => { guard.Stop(); typeof(ContextMenu).GetMethod("Hide", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(own, null); };
+            guard.Start();
+            Message rightClick = Message.Create(box.Handle, 0x7B /* WM_CONTEXTMENU */, box.Handle, (IntPtr)((20 << 16) | 20));
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { rightClick });
+            guard.Dispose();
+            Assert.True(box.ContextMenuStrip.Visible, "the field menu did not open");
+            box.ContextMenuStrip.Items[0].PerformClick();
+            subject = box.Text;
+            Click(dlg, "buttonCancel");
+        });
+        Assert.Equal("%MESSAGE_EVENTS%", subject);
+    }
+
+    [Fact]
     public void C17_SubjectTagsAndXHeadersAreSaved()
     {
         OnPage("tocPanelSubjectTag", dlg =>

@@ -60,6 +60,9 @@ namespace PMAdminControls
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentCulture;
             Manipulations.SetFontSize(this);
             InitializeComponent();
+            // the field menus: Mono's text boxes have a menu of their own, shown instead of ContextMenuStrip until ContextMenu
+            // is cleared (on Windows it is null already)
+            txtAlertSubject.ContextMenu = txtAlertBody.ContextMenu = txtAlertInfctTex.ContextMenu = null;
             Validations.ValidateParam(iACP);
             iAdminConfigProvider = iACP;
             LoadConfig(iAdminConfigProvider.BackEndConfig);

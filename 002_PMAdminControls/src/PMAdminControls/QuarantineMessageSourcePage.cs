@@ -17,6 +17,9 @@ namespace PMAdminControls
             Thread.CurrentThread.CurrentUICulture = Thread.CurrentThread.CurrentCulture;
             PMAdminControls.Utils.Manipulations.SetFontSize(this);
             InitializeComponent();
+            // the field menu: Mono's text box has a menu of its own, shown instead of ContextMenuStrip until ContextMenu
+            // is cleared (on Windows it is null already)
+            txtDigestBodyTxt.ContextMenu = null;
             
             iAdminConfigProvider = iACP;
 
