@@ -1,6 +1,7 @@
 // Stand-in for the remote management server: it registers with the product's registration web service (Register/Unregister
 // with its own certificate and its service locator's address), hosts the service locator and the dashboard receiver at
-// localhost addresses (Mono listens on every address of the port), and prints what it receives. It speaks BasicHttpBinding, which is what the product uses under Mono.
+// localhost addresses (Mono listens on every address of the port), and prints what it receives. It speaks
+// BasicHttpBinding, which is what the product uses under Mono.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;

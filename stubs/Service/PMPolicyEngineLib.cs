@@ -3,8 +3,8 @@
 // - on a content scan, replaces each body part holding the EICAR test string with a replacement text, and stamps
 //   a message holding the GTUBE spam test string with the top SCL (9);
 // and adds each scanned message to the service's counters and message log, in its direction from the saved internal
-// domains. The message it scans is handed to it
-// as IPMMessage / IPMBodyPart, which the agents' wrappers (004 E12Message, E12BodyPart) implement.
+// domains. The message it scans is handed to it as IPMMessage / IPMBodyPart, which the agents' wrappers
+// (004 E12Message, E12BodyPart) implement.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -149,7 +149,7 @@ namespace IMC.Tests
         public void Register_CallerOutsideTheAdministratorsGroup_IsRefused()
         {
             // The stand-in server runs as the unprivileged user "nobody", who is not in the product administrators group,
-            // from a copy that nobody can read wherever the checkout lies.
+            // from a copy in the temporary folder that this user can read wherever the checkout lies.
             string serverExe = new Uri(typeof(ManagementServer.ManagementServer).Assembly.CodeBase).LocalPath;
             string copy = Path.Combine(Path.GetTempPath(), "imc-server-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(copy);
