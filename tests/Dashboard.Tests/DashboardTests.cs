@@ -101,9 +101,8 @@ public class DashboardTests : IDisposable, PMSnapinLib.IPMSnapin
 
         DashboardPane pane = Show<DashboardPane>();
         TextBox volume = Field<TextBox>(pane, "lblMessageVolume");
-        Assert.True(WaitFor(() => volume.Text != "-"), "no message volume shown");
-
-        Assert.Equal("2", volume.Text);
+        // the first refresh may run before the server's capabilities are known, and shows 0 until the next
+        Assert.True(WaitFor(() => volume.Text == "2"), "message volume " + volume.Text);
         Assert.Equal("1", Field<TextBox>(pane, "lblVirusVolume").Text);
         Assert.Equal("EICAR-Test-File", Field<TextBox>(pane, "lnkVirus1").Text);
     }
@@ -221,7 +220,7 @@ public class DashboardTests : IDisposable, PMSnapinLib.IPMSnapin
         Scanned("Clean", "", "Delivered", 4);
         UserControl pane = ShowActivityMonitor();
         Control received = Find(pane, "lblMessageRecieved");
-        Assert.Equal("1", received.Text);
+        Assert.True(WaitFor(() => received.Text == "1"), "received " + received.Text);
 
         Scanned("Virus", "EICAR-Test-File", "Replaced", 4, 5);
         ListBox log = (ListBox)Find(pane, "listSMTPLog");
@@ -255,7 +254,7 @@ public class DashboardTests : IDisposable, PMSnapinLib.IPMSnapin
         Scanned("Virus", "EICAR-Test-File", "Replaced", 4, 5);
         UserControl pane = ShowActivityMonitor();
         Control received = Find(pane, "lblMessageRecieved");
-        Assert.Equal("1", received.Text);
+        Assert.True(WaitFor(() => received.Text == "1"), "received " + received.Text);
 
         Click(Find(pane, "btnReset"));
         Assert.True(WaitFor(() => received.Text == "0"), "received " + received.Text);
