@@ -138,13 +138,6 @@ namespace PMAdminControls.CustomControls
                     m_iCtlHeight = m_ctlPolicyExpando.Height;
                 }
             }
-
-            //if the rows are added without collapsing
-            if (m_bExpanded)
-            {
-                m_ctlPolicyExpando.Height = m_iCtlHeight;
-            }
-
         }
 
         public void ClearAllRows()
