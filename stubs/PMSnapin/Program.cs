@@ -15,6 +15,9 @@ namespace PMSnapin
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new SnapinForm());
+
+            // the console's process ends with its window, and with it every thread the snap-in started
+            Environment.Exit(0);
         }
     }
 }
