@@ -101,7 +101,7 @@ namespace Evtenia.Forms
             {
                 // Ensure that the cell used for the template is a DataGridViewUpDownCell. 
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(DataGridViewUpDownCell)))
+                    !typeof(DataGridViewUpDownCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("DataGridViewUpDownCell is required.");
                 }
