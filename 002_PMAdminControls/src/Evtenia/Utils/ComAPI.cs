@@ -160,7 +160,7 @@ namespace Evtenia.Utils
 
         public static  class HRESULT
         {
-            public const int S_OK = 1;
+            public const int S_OK = 0;
         }
 
     #pragma warning restore 1591
