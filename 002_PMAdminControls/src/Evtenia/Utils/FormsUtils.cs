@@ -89,6 +89,7 @@ namespace Evtenia.Utils
             bAllChecked = bAllUnchecked = true;
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
+                if (row.IsNewRow) continue;
                 bool bIsChecked = (bool)((DataRowView)row.DataBoundItem).Row[colIndex];
                 if (bIsChecked) bAllUnchecked = false; else bAllChecked = false;
                 if (!bAllUnchecked && !bAllChecked)
