@@ -42,7 +42,10 @@ namespace Evtenia.Utils
             }
 
             string hive = path.Substring(0, separatorIndex);
-            return GetValue(path.Substring(separatorIndex + 1), GetHive(hive, machineName));
+            using (RegistryKey remoteKey = GetHive(hive, machineName))
+            {
+                return GetValue(path.Substring(separatorIndex + 1), remoteKey);
+            }
         }
 
         private static RegistryKey GetHive(string hive)
@@ -113,7 +116,11 @@ namespace Evtenia.Utils
                 throw new PathNotFoundException(String.Format("Failed to open registry key at {0}\\{1}", baseKey.Name, path));
             }
 
-            object val = subKey.GetValue(valueName);
+            object val;
+            using (subKey)
+            {
+                val = subKey.GetValue(valueName);
+            }
 
             if (val == null)
             {
