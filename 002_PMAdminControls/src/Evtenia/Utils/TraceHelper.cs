@@ -178,7 +178,7 @@ namespace Evtenia.Utils
             if (enableLogging)
             {
                 LogErr("Exception message [" + exp.Message +
-                       "] Stack trace [" + exp.StackTrace.ToString() + "]");
+                       "] Stack trace [" + exp.StackTrace + "]");
             }
             #endif
         }
@@ -282,6 +282,8 @@ namespace Evtenia.Utils
                 {
                     wantIndent = false;
                 }
+
+                traceKey.Close();
             }
 
             if (outputtingToFile)
