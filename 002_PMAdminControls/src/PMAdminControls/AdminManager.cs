@@ -634,15 +634,17 @@ namespace PMAdminControls
             bool exitLoop = false;
             while (!exitLoop)
             {
-                SelectComputerDialog dialog = new SelectComputerDialog();
-                dialog.ServerName = m_strConnectedServerName;
-
-                if (System.Windows.Forms.DialogResult.OK != dialog.ShowDialog())
+                using (SelectComputerDialog dialog = new SelectComputerDialog())
                 {
-                    return false;
-                }
+                    dialog.ServerName = m_strConnectedServerName;
 
-                exitLoop = ConnectToServerEx(dialog.ServerName, false, loadConfigFromServer);
+                    if (System.Windows.Forms.DialogResult.OK != dialog.ShowDialog())
+                    {
+                        return false;
+                    }
+
+                    exitLoop = ConnectToServerEx(dialog.ServerName, false, loadConfigFromServer);
+                }
             }
 
             return exitLoop;
@@ -713,6 +715,7 @@ namespace PMAdminControls
             if (loadConfigFromServer)
             {
                 LoadConfigFromServer();
+                InvokeOnConfigChanged();
             }
         }
 
