@@ -226,8 +226,10 @@ namespace PMAdminControls
         /// <param name="e">PreOkEventArgs.</param>
         private void hostEvents_OnPreOK(object sender, PreOkEventArgs e)
         {
-            // Validate the blocked host response code is 3 characters
-            if (txtBlockedHostSMTPCode.Text.Trim().Length != 3)
+            // Validate the blocked host response code is 3 characters and a number
+            int blockedHostCode;
+            if (txtBlockedHostSMTPCode.Text.Trim().Length != 3 ||
+                !int.TryParse(txtBlockedHostSMTPCode.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out blockedHostCode))
             {
                 //Show error message & Focus to invalid control
                 PMAdminControls.Utils.PMMessageBox.ShowError(PMAdminControls.Properties.Resources.BLOCKED_LIST_ADVANCE_PAGE_ERROR_SMTP_CODE_LENTH);
