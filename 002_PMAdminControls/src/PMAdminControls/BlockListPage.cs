@@ -290,7 +290,7 @@ namespace PMAdminControls
         {
             string strOldItemText = oldItem.Text;
             string strNewItemText = newItem.Text;
-            if (strOldItemText != strNewItemText)
+            if (strOldItemText.ToLower() != strNewItemText.ToLower())
             {
                 if (!m_ht.Contains(strNewItemText.ToLower()))
                 {
@@ -573,9 +573,8 @@ namespace PMAdminControls
 
             string delimiter = "";
 
-            saveFileDlg.ShowDialog();
-
-            if (String.IsNullOrEmpty(saveFileDlg.FileName.Trim()))
+            if (saveFileDlg.ShowDialog() != DialogResult.OK ||
+                String.IsNullOrEmpty(saveFileDlg.FileName.Trim()))
             {
                 listHostSender.Focus();
                 return;
