@@ -140,6 +140,7 @@ namespace PMAdminControls
 		void LoadListAttachmentExtension(object extensionList)
 		{
 			object [] strs = (object [])extensionList;
+			listViewAttachmentExtensions.ListForEmail.Items.Clear();
 			foreach(string str in strs)
 			{
 				// add the item and set the string value
