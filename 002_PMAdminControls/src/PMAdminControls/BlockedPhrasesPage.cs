@@ -389,6 +389,7 @@ namespace PMAdminControls
 
                 if (searchScopes == 0)
                 {
+                    (dataGridView == listViewRegexPhrases ? m_ulstRegexEntries : m_ulstStringEntries).Remove(dataGridView[0, i].Value.ToString());
                     dataGridView.Rows.Remove(dataGridView.Rows[i--]);
                 }
             }
@@ -943,6 +944,7 @@ namespace PMAdminControls
                 catch (Exception exp)
                 {
                     string message = exp.Message;
+                    PMMessageBox.ShowError(message + " \n" + Resources.UTILS_FILE_NOT_IMPORTED);
                 }
                 finally
                 {
