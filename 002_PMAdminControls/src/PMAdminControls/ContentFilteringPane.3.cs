@@ -37,7 +37,7 @@ namespace PMAdminControls
 			else
 			{
 				temp = PaneSize.width;	
-				scrolltemp = PaneSize.scrollWidthJa;
+				scrolltemp = PaneSize.scrollWidth;
 			}
 			// The splitter distance is a fraction of the total width. For example, a width of 800
 			// and a fraction of 0.25 give 200, and the int cast truncates any remainder.
