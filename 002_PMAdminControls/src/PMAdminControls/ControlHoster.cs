@@ -52,6 +52,10 @@ namespace PMAdminControls
                 //displayed.
                 if (sClsidControl == "_E9B1FC82_09C4_4e1f_8D3F_C1E1189469AC_")
                 {
+                    foreach (Control hosted in m_MapControls.Values)
+                    {
+                        hosted.Dispose();
+                    }
                     m_MapControls.Clear();
                     return; //Welcome message does not implemnet IAdminControl
                 }
