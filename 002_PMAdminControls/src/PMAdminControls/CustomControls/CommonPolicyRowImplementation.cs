@@ -45,7 +45,7 @@ namespace PMAdminControls.CustomControls
         public void DealWithActionButtonVisibility()
         {
             Boolean bIsValueFound = false;
-            if (m_astrPolicyActionsWithProperties == null)
+            if (m_astrPolicyActionsWithProperties == null || m_cbActions.SelectedItem == null)
             {
                 return;
             }
@@ -188,7 +188,7 @@ namespace PMAdminControls.CustomControls
             get
             {
                 Debug.Assert(m_cbActions.Items.Count > 0);
-                if (m_cbActions.Items.Count > 0)
+                if (m_cbActions.Items.Count > 0 && m_cbActions.SelectedItem != null)
                 {
                     return m_cbActions.SelectedItem.ToString();
                 }
