@@ -26,6 +26,7 @@ namespace PMAdminControls.CustomControls
             Pen pen = new Pen(Color.Transparent);
             Brush b = pen.Brush;
 
+            p.Dispose();
             p = DrawRoundRect(e.Graphics, pen, 0, 0, this.Width, this.Height, 1);
 
             Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
@@ -38,6 +39,10 @@ namespace PMAdminControls.CustomControls
             else
                 br = new System.Drawing.Drawing2D.LinearGradientBrush(rec, Color.FromArgb(204, 55, 3), Color.FromArgb(253, 239, 224), System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
             g.FillPath(br, p);
+            br.Dispose();
+            b.Dispose();
+            pen.Dispose();
+            p.Dispose();
         }
         public GraphicsPath DrawRoundRect(Graphics g, Pen p,
             float X, float Y, float width, float height, float radius)
