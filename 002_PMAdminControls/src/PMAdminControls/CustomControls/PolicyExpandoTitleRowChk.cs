@@ -422,17 +422,19 @@ namespace PMAdminControls.CustomControls {
 
             // Create our 'points' for the background. 
             Color background = m_colorBgrnd;
-            Brush b = new SolidBrush(background);
             Color borderColor = m_colorBorder;
-            Brush borderBrush = new SolidBrush(borderColor);
-            Pen grayPen = new Pen(borderBrush,1);
-            Rectangle rect = new Rectangle();
-            rect.Location = new System.Drawing.Point();
-            rect.Width = ClientRectangle.Width-1;
-            rect.Height = ClientRectangle.Height-1;
+            using(Brush b = new SolidBrush(background))
+            using(Brush borderBrush = new SolidBrush(borderColor))
+            using(Pen grayPen = new Pen(borderBrush,1))
+            {
+                Rectangle rect = new Rectangle();
+                rect.Location = new System.Drawing.Point();
+                rect.Width = ClientRectangle.Width-1;
+                rect.Height = ClientRectangle.Height-1;
 
-            e.Graphics.FillRectangle(b,ClientRectangle);
-            e.Graphics.DrawRectangle(grayPen,rect);
+                e.Graphics.FillRectangle(b,ClientRectangle);
+                e.Graphics.DrawRectangle(grayPen,rect);
+            }
         }
         #endregion
     }
