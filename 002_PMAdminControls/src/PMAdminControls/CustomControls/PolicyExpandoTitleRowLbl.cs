@@ -298,19 +298,19 @@ namespace PMAdminControls.CustomControls
             this.BackColor = System.Drawing.Color.Transparent;
 
             Color back = m_colorBgrnd;
-            System.Drawing.Brush bgbrush = new SolidBrush(back);
-
             Color border = m_colorBorder;
-            System.Drawing.Brush borderbrush = new SolidBrush(border);
 
-            Pen borderpen = new System.Drawing.Pen(borderbrush, 1);
+            using (System.Drawing.Brush bgbrush = new SolidBrush(back))
+            using (System.Drawing.Brush borderbrush = new SolidBrush(border))
+            using (Pen borderpen = new System.Drawing.Pen(borderbrush, 1))
+            {
+                Rectangle r = new Rectangle();
+                r.Width = ClientRectangle.Width - 1;
+                r.Height = ClientRectangle.Height - 1;
 
-            Rectangle r = new Rectangle();
-            r.Width = ClientRectangle.Width - 1;
-            r.Height = ClientRectangle.Height - 1;
-
-            e.Graphics.FillRectangle(bgbrush, ClientRectangle);
-            e.Graphics.DrawRectangle(borderpen, r);
+                e.Graphics.FillRectangle(bgbrush, ClientRectangle);
+                e.Graphics.DrawRectangle(borderpen, r);
+            }
         }
     }
 }
