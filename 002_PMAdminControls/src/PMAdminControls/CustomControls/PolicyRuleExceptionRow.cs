@@ -116,6 +116,8 @@ namespace PMAdminControls.CustomControls
                 else
                 {
                     m_colorBgrnd = value;
+                    if (!m_bRowSelected)
+                        m_colorCurrentBgrnd = m_colorBgrnd;
                     this.Invalidate();
                 }
             }
@@ -415,6 +417,9 @@ namespace PMAdminControls.CustomControls
 
             e.Graphics.FillRectangle(brushBgrnd, ClientRectangle);
             e.Graphics.DrawLine(penBorder, 0, this.Height - 1, this.Width, this.Height - 1);
+            penBorder.Dispose();
+            brushBorder.Dispose();
+            brushBgrnd.Dispose();
         }
         #endregion "Overrides"
 
