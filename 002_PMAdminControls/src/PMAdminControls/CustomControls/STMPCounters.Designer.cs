@@ -351,7 +351,7 @@ namespace PMAdminControls.CustomControls
             this.tblSMTP.Controls.Add(label24, 0, 16);
             this.tblSMTP.Controls.Add(this.pInboundDelivered, 1, 16);
             this.tblSMTP.Controls.Add(this.pOutboundDelivered, 2, 16);
-            this.tblSMTP.Controls.Add(this.pInternalDelivered, 2, 16);
+            this.tblSMTP.Controls.Add(this.pInternalDelivered, 3, 16);
             this.tblSMTP.Controls.Add(this.labelAction, 0, 12);
             this.tblSMTP.Controls.Add(this.labelMsgCategory, 0, 2);
             this.tblSMTP.Controls.Add(this.panel1, 0, 17);
