@@ -437,8 +437,9 @@ namespace PMAdminControls.CustomControls
 
         private void STMPCounters_ParentChanged(object sender, EventArgs e)
         {
-            Graphics g = Graphics.FromHwnd(this.Handle);
-            float dpi = g.DpiY;
+            float dpi;
+            using (Graphics g = Graphics.FromHwnd(this.Handle))
+                dpi = g.DpiY;
             foreach (Control c in this.tblSMTP.Controls)
             {
                 if (c != this.panel1)
