@@ -31,7 +31,7 @@ namespace PMAdminControls.CustomControls
         CurrencyManager dataManager;
         [DefaultValue(null)]
         [Category("Data")]
-        [TypeConverter( "System.Windows.Form.Design.DataSourceConverter, System.Design" )]
+        [TypeConverter( "System.Windows.Forms.Design.DataSourceConverter, System.Design" )]
         public
         object DataSource
         {
@@ -420,6 +420,7 @@ namespace PMAdminControls.CustomControls
 								LogInf(String.Format("SVR {0}: Schedule the spinner to start", server.GetHashCode()));
 								Manipulations.set_data<ServerListData>(this, delegate(ServerListData s) { s.LoadingAdditionalData = true; }, server);
 
+								failure = true;
 								RefreshRowData(server);
 
 								failure = !Connect(server);
@@ -429,6 +430,8 @@ namespace PMAdminControls.CustomControls
 							catch (Exception ex)
 							{
 								Evtenia.Utils.Trace.LogException(ex);
+								if (failure)
+									Manipulations.set_data<ServerListData>(this, delegate(ServerListData s) { s.LoadingAdditionalData = false; }, server);
 							}
 							break;
 						case ServerListData.State.RefreshedDataDisconnected:
@@ -451,6 +454,11 @@ namespace PMAdminControls.CustomControls
 							{
 								Evtenia.Utils.Trace.LogException(ex);
 							}
+							finally
+							{
+								LogInf(String.Format("SVR {0}: Schedule the spinner to stop", server.GetHashCode()));
+								Manipulations.set_data<ServerListData>(this, delegate(ServerListData s) { s.LoadingAdditionalData = false; }, server);
+							}
 							break;
 						case ServerListData.State.ResetDataDisconnected:
 							try
@@ -471,6 +479,7 @@ namespace PMAdminControls.CustomControls
 							}
 							catch (Exception ex)
 							{
+								failure = true;
 								Evtenia.Utils.Trace.LogException(ex);
 							}
 							break;
@@ -489,6 +498,7 @@ namespace PMAdminControls.CustomControls
 				}
 			});
 			t.SetApartmentState(ApartmentState.STA);
+			t.IsBackground = true;
 			t.Start(svrdata);
 
 			return row;
@@ -615,9 +625,10 @@ namespace PMAdminControls.CustomControls
         {
             Brush b = new SolidBrush(e.CellStyle.BackColor);
             Rectangle rect = new Rectangle(0, 0, e.CellBounds.Width, e.CellBounds.Height);
-            e.Graphics.FillRectangle(new SolidBrush(Color.Gray), rect);
+            e.Graphics.FillRectangle(Brushes.Gray, rect);
             rect = new Rectangle(1, 1, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
             e.Graphics.FillRectangle(b, rect);
+            b.Dispose();
             e.Graphics.DrawImage(
                    Resources.server_group,
                    new Point(7, 6));
