@@ -259,7 +259,16 @@ namespace PMAdminControls
             }
 
             // read in file
-            List<string> newEmailAddresses = ReadEmailAddressFile();
+            List<string> newEmailAddresses;
+            try
+            {
+                newEmailAddresses = ReadEmailAddressFile();
+            }
+            catch (IOException ex)
+            {
+                PMMessageBox.ShowError(Resources.STR_CUSTOM_GRP_FAILED_IMPORT, ex.ToString());
+                return;
+            }
 
             // ask user how to import
             if (lstviewUsersAndGroups.Items.Count > 0)
