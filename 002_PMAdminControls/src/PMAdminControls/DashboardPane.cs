@@ -73,7 +73,7 @@ namespace PMAdminControls
             ShowCurrentData(null);
         }
 
-        [Category("Data"), DefaultValue(null), TypeConverter("System.Windows.Form.Design.DataSourceConverter, System.Design")]
+        [Category("Data"), DefaultValue(null), TypeConverter("System.Windows.Forms.Design.DataSourceConverter, System.Design")]
         public Object DataSource
         {
             get { return dataSource; }
@@ -187,7 +187,7 @@ namespace PMAdminControls
                 
                 // Compute most useful enablement of UI
                 spinner.Visible = curr.LoadingAdditionalData;
-                if (curr.MaybeData == null || curr.MaybeData == null)
+                if (curr.MaybeData == null || curr.AdditionalData == null)
                 {
                     Manipulations.HideRowOfControl(tableLayoutPanel3, countsVsGraphs);
                     Manipulations.ShowRowOfControlPercent(tableLayoutPanel3, lblUnavailable);
@@ -353,8 +353,9 @@ namespace PMAdminControls
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace.LogErr(ex);
             }
         }
 
