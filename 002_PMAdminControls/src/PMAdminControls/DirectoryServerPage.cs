@@ -427,6 +427,8 @@ namespace PMAdminControls
                     }
                     catch (AdminManager.LostServerConnectionException)
                     {
+                        this.Cursor = Cursors.Default;
+                        dlg.StopProgressDialog();
                         // propagate AdminManager.LostServerConnectionException up
                         throw;
                     }
@@ -462,6 +464,7 @@ namespace PMAdminControls
             catch (AdminManager.LostServerConnectionException)
             {
                 ci(this, null); 
+                return false;
             }
     
             return true; // OK
