@@ -112,7 +112,7 @@ namespace PMAdminControls
             }
                         
             //Alert admin on app error
-            chkOnAppErrAction.Checked = (action.Alert == (int)SVX_ALERT.SVX_ALERT_ADMIN) ? true:false;
+            chkOnAppErrAction.Checked = ((action.Alert & (int)SVX_ALERT.SVX_ALERT_ADMIN) != 0) ? true:false;
 
             //Action on unscanable Action
 
@@ -129,7 +129,7 @@ namespace PMAdminControls
                 }
             }
             
-            chkOnUnScanAction.Checked = (action.Alert == (int)SVX_ALERT.SVX_ALERT_ADMIN) ? true : false;
+            chkOnUnScanAction.Checked = ((action.Alert & (int)SVX_ALERT.SVX_ALERT_ADMIN) != 0) ? true : false;
 
             SetLinkLabelVisibility((ExchangeComboItem)cmbOnUnScanbleAction.SelectedItem);
 
@@ -247,7 +247,7 @@ namespace PMAdminControls
             ((IAntiVirusSettings)antiVirusSettings).AutomaticDisinfection = chkAutoDisinfect.Checked;
            
             //Set the alerts to admin if the check box is set
-            ((IAction)((IAntiVirusSettings)antiVirusSettings).OnApplicationError).Alert = chkOnAppErrAction.Checked == true ? (int)SVX_ALERT.SVX_ALERT_ADMIN : (int)SVX_ALERT.SVX_ALERT_NONE;
+            ((IAction)((IAntiVirusSettings)antiVirusSettings).OnApplicationError).Alert = chkOnAppErrAction.Checked == true ? (((IAction)((IAntiVirusSettings)antiVirusSettings).OnApplicationError).Alert | (int)SVX_ALERT.SVX_ALERT_ADMIN) : (((IAction)((IAntiVirusSettings)antiVirusSettings).OnApplicationError).Alert & ~(int)SVX_ALERT.SVX_ALERT_ADMIN);
 
             ExchangeComboItem item;
 
@@ -257,7 +257,7 @@ namespace PMAdminControls
 
             ((IAction)((IAntiVirusSettings)antiVirusSettings).OnUnscannable).ActionType = (int)item.action;
 
-            ((IAction)((IAntiVirusSettings)antiVirusSettings).OnUnscannable).Alert = chkOnUnScanAction.Checked ? (int)SVX_ALERT.SVX_ALERT_ADMIN : (int)SVX_ALERT.SVX_ALERT_NONE;
+            ((IAction)((IAntiVirusSettings)antiVirusSettings).OnUnscannable).Alert = chkOnUnScanAction.Checked ? (((IAction)((IAntiVirusSettings)antiVirusSettings).OnUnscannable).Alert | (int)SVX_ALERT.SVX_ALERT_ADMIN) : (((IAction)((IAntiVirusSettings)antiVirusSettings).OnUnscannable).Alert & ~(int)SVX_ALERT.SVX_ALERT_ADMIN);
 
             if (m_scanPageType == SVX_SCAN_PAGE_TYPE.Antivirus)
             {
@@ -345,6 +345,7 @@ namespace PMAdminControls
 
             //	Display the tabbed dialog box
             settingsDialog.ShowDialog();
+            settingsDialog.Dispose();
         }
 
         private void cmbOnAppErrAction_SelectedIndexChanged(object sender, EventArgs e)
