@@ -260,7 +260,7 @@ namespace PMAdminControls
         /// </summary>
         private void SetOutOfHoursGroupboxStatus()
         {
-            bool bEnable = chkEnableBkGroundScanHours.Checked;
+            bool bEnable = chkEnableBkGroundScanHours.Checked && (chkPrivateBackground.Checked || chkPublicBackground.Checked);
             groupBox6.Enabled = bEnable;
         }
 
