@@ -37,7 +37,25 @@ namespace PMAdminControls
 
         private T with_retries<T>(Func<SavexSrvcLib.ISavex, T> del)
         {
-            return Functional.with_retries(retry_count, () => del(Ensure()));
+            return Functional.with_retries(retry_count, () =>
+            {
+                SavexSrvcLib.ISavex svr = Ensure();
+                try
+                {
+                    return del(svr);
+                }
+                catch
+                {
+                    lock (this)
+                    {
+                        if (savexsrvc == svr)
+                        {
+                            savexsrvc = null;
+                        }
+                    }
+                    throw;
+                }
+            });
         }
 
         public string Name
