@@ -13,7 +13,8 @@ namespace PMAdminControls
         {
             SettingsDialog pageManager = new SettingsDialog();
             pageManager.AddPage(new TrustedRelaysPage(iACP), Properties.Resources.TRUSTED_RELAYS_PAGE_NAME);
-            pageManager.ShowDialog();           
+            pageManager.ShowDialog();
+            pageManager.Dispose();
         }         
         
         internal static void ShowRecipientValidationAndDHAPage(IAdminManager iAdminManager)
