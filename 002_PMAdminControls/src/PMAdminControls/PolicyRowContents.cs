@@ -136,20 +136,22 @@ namespace PMAdminControls
 
         public static void FireAlertCfgDialog(Action action, IAdminConfigProvider iacp, bool bShowAdminsOnly)
         {
-            SettingsDialog settingsDialog = new SettingsDialog();
+            using (SettingsDialog settingsDialog = new SettingsDialog())
+            {
+                settingsDialog.AddPage(new AlertConfigurationPage(action, iacp, bShowAdminsOnly), Resources.ALERT_CONFIGURATION);
 
-            settingsDialog.AddPage(new AlertConfigurationPage(action, iacp, bShowAdminsOnly), Resources.ALERT_CONFIGURATION);
-
-            settingsDialog.ShowDialog();
+                settingsDialog.ShowDialog();
+            }
         }
 
         public static void FireTxtReplacmentDialog(Action action, Action defaultaction)
         {
-            SettingsDialog settingsDialog = new SettingsDialog();
+            using (SettingsDialog settingsDialog = new SettingsDialog())
+            {
+                settingsDialog.AddPage(new ReplacementTextPage(action, defaultaction), Resources.REPLACEMENT_TEXT);
 
-            settingsDialog.AddPage(new ReplacementTextPage(action, defaultaction), Resources.REPLACEMENT_TEXT);
-
-            settingsDialog.ShowDialog();
+                settingsDialog.ShowDialog();
+            }
         }
 
         public static void FireUsersAndGroupsIntermDialog(object sender, 
