@@ -50,10 +50,7 @@ namespace PMAdminControls
         /// nFortschritt gleich 75</param>
   		public void Advance(uint uiStep)
 		{
-		    if (this.progressBar1.Value + (int)uiStep < this.progressBar1.Maximum)
-            {
-                this.progressBar1.Value += (int)uiStep;
-            }
+		    this.progressBar1.Value = (int)Math.Min((long)this.progressBar1.Value + uiStep, (long)this.progressBar1.Maximum);
 		}
             
         public string Message
