@@ -40,7 +40,7 @@ namespace PMAdminControls.ResultPanes
 
         [DefaultValue(null)]
         [Category("Data")]
-        [TypeConverter("System.Windows.Form.Design.DataSourceConverter, System.Design")]
+        [TypeConverter("System.Windows.Forms.Design.DataSourceConverter, System.Design")]
         public object DataSource
         {
             get
@@ -1141,8 +1141,17 @@ namespace PMAdminControls.ResultPanes
                 this.tableStatistics.tableLeftSelectioncs.BtnStopSetFocus();
 
             }
-            catch
-            { }
+            catch (Exception err)
+            {
+                Evtenia.Utils.Trace.LogException(err);
+                PMMessageBox.ShowError(
+                    PMAdminControls
+                        .Properties
+                        .Resources
+                        .CONNECTION_TO_SERVER_LOST_TRY_AGAIN,
+                    err.Message
+                );
+            }
         }
 
         private void btnStop_Click(object sender, EventArgs e)
@@ -1171,8 +1180,17 @@ namespace PMAdminControls.ResultPanes
                 this.tableStatistics.tableLeftSelectioncs.BtnForceRescanStatus = this.tableStatistics.tableLeftSelectioncs.BtnStopStatus;
                 this.tableStatistics.tableLeftSelectioncs.BtnStartSetFocus();
             }
-            catch
-            { }
+            catch (Exception err)
+            {
+                Evtenia.Utils.Trace.LogException(err);
+                PMMessageBox.ShowError(
+                    PMAdminControls
+                        .Properties
+                        .Resources
+                        .CONNECTION_TO_SERVER_LOST_TRY_AGAIN,
+                    err.Message
+                );
+            }
         }
 
         private void btnSmtp_Click(object sender, EventArgs e)
