@@ -111,7 +111,7 @@ namespace PMAdminControls
                             int hack = (i < e.NewIndex ? i : i + 1);
                             if (sorts.Compare(Items[e.NewIndex], Items[hack]) < 0)
                             {
-                                insertIndex = (i <= e.OldIndex ? i : i - 1);  // allow for item being removed and re-inserted
+                                insertIndex = i;  // allow for item being removed and re-inserted
                                 break;
                             }
                         }
@@ -125,18 +125,18 @@ namespace PMAdminControls
                             {
                                 // move the item to its correct position, in-situ
                                 //
-                                ServerListData<T, U> newData = Items[e.OldIndex];
+                                ServerListData<T, U> newData = Items[e.NewIndex];
 
                                 // DO NOT USE MOVE ITEM tempting as it seems
                                 // remove & re-insert instead.
-                                Items.RemoveAt(e.OldIndex);
+                                Items.RemoveAt(e.NewIndex);
                                 Items.Insert(insertIndex, newData);
                             }
                             finally
                             {
                                 RaiseListChangedEvents = raise;
                                 base.OnListChanged(
-                                    new ListChangedEventArgs(ListChangedType.ItemMoved, insertIndex, e.OldIndex)
+                                    new ListChangedEventArgs(ListChangedType.ItemMoved, insertIndex, e.NewIndex)
                                 );
                                 e = new ListChangedEventArgs(e.ListChangedType, insertIndex, e.PropertyDescriptor);
                             }
