@@ -42,7 +42,7 @@ namespace PMAdminControls
 
 
         private AutoResetEvent targetReadableEvent = new AutoResetEvent(false);
-        private object targetStateMonitor = "";
+        private object targetStateMonitor = new object();
 
         public State WaitForTransition()
         {
@@ -497,6 +497,19 @@ namespace PMAdminControls
         }
 
 
+        private EventHandler GetChangedHandlers(string eventName)
+        {
+            for (Type t = this.GetType(); t != null; t = t.BaseType)
+            {
+                System.Reflection.FieldInfo f = t.GetField(eventName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (f != null)
+                {
+                    return f.GetValue(this) as EventHandler;
+                }
+            }
+            return null;
+        }
+
         private event PropertyChangedEventHandler pchanged;
         protected void TriggerPropertyChanged(string pname)
         {
@@ -511,13 +524,13 @@ namespace PMAdminControls
                         }
                     }
 
-                    System.Reflection.MethodInfo m;
-                    m = this.GetType().GetEvent(pn + "Changed").GetRaiseMethod();
-                    if (m != null)
+                    EventHandler h;
+                    h = pn == "LoadingAdditionalData" ? ladchanged : GetChangedHandlers(pn + "Changed");
+                    if (h != null)
                     {
                         using (new Scope("Raising " + pn + "Changed event"))
                         {
-                            m.Invoke(this, new object[] { this, EventArgs.Empty });
+                            h(this, EventArgs.Empty);
                         }
                     }
                 };
