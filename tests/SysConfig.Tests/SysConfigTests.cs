@@ -201,6 +201,15 @@ public class SysConfigTests : IDisposable, PMSnapinLib.IPMSnapin
 
         Assert.Equal(12, BackEnd.GeneralConfig.QuarConfig.QuarMessageExpiry);
         Assert.Equal("12", Saved("GeneralConfig", "QuarConfig/QuarMessageExpiry"));
+
+        // a folder with the local configuration alone holds nothing to import
+        foreach (string file in new[] { "GeneralConfig.xml", "SMTPConfig.xml", "StoreConfig.xml" })
+            File.Delete(Path.Combine(folder, file));
+        m_messages.Clear();
+        ClickTask("taskItemImport");
+
+        Assert.Single(m_messages);
+        Assert.Equal("12", Saved("GeneralConfig", "QuarConfig/QuarMessageExpiry"));
     }
 
     [Fact]

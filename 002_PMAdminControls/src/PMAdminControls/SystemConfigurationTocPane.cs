@@ -223,7 +223,6 @@ namespace PMAdminControls
                 // if there are no config files present in the folder alert the user and exit
                 if (!File.Exists(selectedFolderPath + @"\GeneralConfig.xml") &&
                     !File.Exists(selectedFolderPath + @"\StoreConfig.xml") &&
-                    !File.Exists(selectedFolderPath + @"\LocalConfig.xml") &&
                     !File.Exists(selectedFolderPath + @"\SMTPConfig.xml"))
                 {
                     Utils.PMMessageBox.ShowError(String.Format(Properties.Resources.CONFIG_IMPORT_FILE_MISSING, selectedFolderPath));
