@@ -136,6 +136,7 @@ namespace PMAdminControls
             //When user selects "OK", the DialogResult = DialogResult.OK
             //When user selects "Cancel", the DialogResult = DialogResult.Cancel
             frmDialog.ShowDialog();
+            using (frmDialog)
             if (frmDialog.DialogResult == DialogResult.OK)
             {
                 //Create a new item and add it to the list
@@ -185,6 +186,7 @@ namespace PMAdminControls
 
             frmDialog.ShowDialog();
 
+            using (frmDialog)
             if (frmDialog.DialogResult == DialogResult.OK)
             {
                 string newRange = "";
