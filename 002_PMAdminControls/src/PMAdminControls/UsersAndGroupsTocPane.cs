@@ -37,6 +37,11 @@ namespace PMAdminControls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            if (this.ClientSize.Width <= 0 || this.ClientSize.Height <= 0)
+            {
+                base.OnPaint(e);
+                return;
+            }
             if (_backBuffer == null)
             {
                 _backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
