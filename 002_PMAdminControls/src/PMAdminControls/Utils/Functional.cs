@@ -60,7 +60,6 @@ namespace PMAdminControls.Utils
             {
                 threads.Add(new Thread(PartialApplication(ct, item)));
             }
-            new AutoResetEvent(false);
             foreach (Thread t in threads)
             {
                 t.Start();
