@@ -371,8 +371,14 @@ namespace PMAdminControls.Utils
             if (result == DialogResult.Yes)
             {
                 ctl.Cursor = Cursors.WaitCursor;
-                iAdminManager.RevertChanges();
-                ctl.Cursor = Cursors.Default;
+                try
+                {
+                    iAdminManager.RevertChanges();
+                }
+                finally
+                {
+                    ctl.Cursor = Cursors.Default;
+                }
             }
         }
     }
