@@ -16,21 +16,23 @@ namespace PMAdminControls.Utils
 
         public static void ShowBeconFailedMessage(string message)
         {
-            ConfigSaveWarningDialog CSwdlg = new ConfigSaveWarningDialog(CheckedMessageBox.BECON_FAILED, message);
-
             if (Settings.Default.SHOW_BECON_FAILED_MESSAGE)
             {
-                CSwdlg.ShowDialog();
+                using (ConfigSaveWarningDialog CSwdlg = new ConfigSaveWarningDialog(CheckedMessageBox.BECON_FAILED, message))
+                {
+                    CSwdlg.ShowDialog();
+                }
             }
         }
 
         public static void ShowMessageCheck(string message)
         {
-            ConfigSaveWarningDialog CSwdlg = new ConfigSaveWarningDialog(CheckedMessageBox.CONFIG_SAVE, message);
-
             if (Settings.Default.SHOW_SAVE_WARNING)
             {
-                CSwdlg.ShowDialog();
+                using (ConfigSaveWarningDialog CSwdlg = new ConfigSaveWarningDialog(CheckedMessageBox.CONFIG_SAVE, message))
+                {
+                    CSwdlg.ShowDialog();
+                }
             }
         }
 
@@ -43,8 +45,10 @@ namespace PMAdminControls.Utils
         public static DialogResult ShowError(string message, string exception)
         {
             Trace.LogErr(message + " " + exception);
-            MessageboxDetails msgBoxDetails = new MessageboxDetails(message, exception);
-            return msgBoxDetails.ShowDialog(m_ParentHwnd);
+            using (MessageboxDetails msgBoxDetails = new MessageboxDetails(message, exception))
+            {
+                return msgBoxDetails.ShowDialog(m_ParentHwnd);
+            }
         }
 
         public static DialogResult ShowMessage(string message, MessageBoxButtons msgBoxButtons)
@@ -61,7 +65,7 @@ namespace PMAdminControls.Utils
 
         public static DialogResult ShowWarning(string message)
         {
-            return ShowMessage(message, MessageBoxButtons.OK);
+            return ShowWarning(message, MessageBoxButtons.OK);
         }
 
         public static DialogResult ShowWarning(string message, MessageBoxButtons msgBoxButtons)
