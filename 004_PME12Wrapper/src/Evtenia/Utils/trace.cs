@@ -209,6 +209,8 @@ namespace Evtenia.Utils
 
                 if (obj is Int32 && ((Int32)obj == 0))
                     wantIndent = false;
+
+                evteniaKey.Close();
             }
 
             // If we're required to output information to a temporary file
@@ -285,7 +287,7 @@ namespace Evtenia.Utils
                     {
                         lock (indentSpaces)
                         {
-                            indentSpaces.Length = (currentIndent - 1) * TabWidth;
+                            indentSpaces.Length = currentIndent * TabWidth;
                         }
                     }
                     else
