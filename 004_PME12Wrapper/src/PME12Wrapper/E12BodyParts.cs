@@ -43,7 +43,7 @@ namespace PME12Wrapper
 
         if (m_BodyPart == null )
           throw new System.ArgumentNullException("Object not initialised, m_BodyPart is null!");
-        if ((index < 0) || (index > m_iCount))
+        if ((index < 0) || (index >= m_iCount))
           throw new System.ArgumentException("Passed index is out of range!");
 
         child = (MimePart) m_BodyPart.FirstChild;
