@@ -81,6 +81,27 @@ namespace Microsoft.Exchange.Data.Mime
         }
     }
 
+    /// <summary>A named group of addresses ("name: a, b;") in an address header; its children are the MimeRecipients.</summary>
+    public class MimeGroup : MimeNode
+    {
+        private string m_displayName;
+        internal MimeGroup(string displayName) { m_displayName = displayName; }
+
+        public override MimeNode Clone()
+        {
+            MimeGroup group = new MimeGroup(m_displayName);
+            foreach (MimeNode child in Children) group.AppendChild(child.Clone());
+            return group;
+        }
+
+        internal string Compose()
+        {
+            List<string> items = new List<string>();
+            foreach (MimeNode child in Children) items.Add(((MimeRecipient)child).Compose());
+            return m_displayName + ": " + string.Join(", ", items.ToArray()) + ";";
+        }
+    }
+
     /// <summary>A parameter (name=value) of a Content-Type or Content-Disposition header.</summary>
     public class MimeParameter : MimeNode
     {
@@ -208,16 +229,29 @@ namespace Microsoft.Exchange.Data.Mime
 
         internal void ParseAddresses(string value)
         {
+            MimeNode parent = this;   // a group ("name: a, b;") holds the addresses up to its ';'
             foreach (string item in MimeText.SplitOutsideQuotes(value, ','))
             {
                 string s = item.Trim();
-                if (s.Length == 0) continue;
-                int lt = s.LastIndexOf('<'), gt = s.LastIndexOf('>');
-                MimeRecipient r = lt >= 0 && gt > lt
-                    ? new MimeRecipient(MimeText.DecodeWords(MimeText.Unquote(s.Substring(0, lt).Trim())), s.Substring(lt + 1, gt - lt - 1).Trim())
-                    : new MimeRecipient("", s);
-                r.m_parent = this;
-                Children.Add(r);
+                int colon = s.IndexOfAny(new[] { ':', '"', '<' });
+                if (colon >= 0 && s[colon] == ':')
+                {
+                    parent = new MimeGroup(MimeText.DecodeWords(s.Substring(0, colon).Trim())) { m_parent = this };
+                    Children.Add(parent);
+                    s = s.Substring(colon + 1).Trim();
+                }
+                bool groupEnds = s.EndsWith(";");
+                if (groupEnds) s = s.TrimEnd(';').Trim();
+                if (s.Length > 0)
+                {
+                    int lt = s.LastIndexOf('<'), gt = s.LastIndexOf('>');
+                    MimeRecipient r = lt >= 0 && gt > lt
+                        ? new MimeRecipient(MimeText.DecodeWords(MimeText.Unquote(s.Substring(0, lt).Trim())), s.Substring(lt + 1, gt - lt - 1).Trim())
+                        : new MimeRecipient("", s);
+                    r.m_parent = parent;
+                    parent.Children.Add(r);
+                }
+                if (groupEnds) parent = this;
             }
         }
 
@@ -226,6 +260,7 @@ namespace Microsoft.Exchange.Data.Mime
             List<string> items = new List<string>();
             foreach (MimeNode child in Children)
                 if (child is MimeRecipient) items.Add(((MimeRecipient)child).Compose());
+                else if (child is MimeGroup) items.Add(((MimeGroup)child).Compose());
             return string.Join(", ", items.ToArray());
         }
     }

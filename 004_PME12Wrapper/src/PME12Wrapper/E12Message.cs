@@ -92,6 +92,17 @@ namespace PME12Wrapper
                             MimeRecipient rcpt = (MimeRecipient)child;
                             listEmailsFrom.Add(rcpt.DisplayName, rcpt.Email);
                         }
+                        else if (child is MimeGroup)
+                        {
+                            for (MimeNode member = child.FirstChild; member != null; member = member.NextSibling)
+                            {
+                                MimeRecipient groupRcpt = member as MimeRecipient;
+                                if (groupRcpt != null)
+                                {
+                                    listEmailsFrom.Add(groupRcpt.DisplayName, groupRcpt.Email);
+                                }
+                            }
+                        }
                         else
                         {
                             Evtenia.Utils.Trace.LogInf("Non-recipient mime part found!");
@@ -199,7 +210,7 @@ namespace PME12Wrapper
                     }
                     else
                     {
-                        bytesToRead = length;
+                        bytesToRead = Math.Min(length, mimeStream.Length);
                     }
 
                     byte[] buffer = new byte[bytesToRead];
