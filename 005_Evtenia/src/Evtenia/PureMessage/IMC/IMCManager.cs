@@ -155,7 +155,14 @@ namespace Evtenia.PureMessage.IMC
             {
                 lock (this)
                 {
-                    guid = m_registrationWebSvc.GetPMInstanceGuid().ToString();
+                    if (m_registrationWebSvc == null)
+                    {
+                        guid = Guid.Empty.ToString();
+                    }
+                    else
+                    {
+                        guid = m_registrationWebSvc.GetPMInstanceGuid().ToString();
+                    }
                 }  // lock
             }  // LogFuncScope
         }
@@ -357,7 +364,10 @@ namespace Evtenia.PureMessage.IMC
                             Trace.LogInf("Timeout occurred");
                             try
                             {
-                                tester.m_ImcManager.ConnectAndSend(tester.m_strMessage);
+                                lock (tester.m_ImcManager)
+                                {
+                                    tester.m_ImcManager.ConnectAndSend(tester.m_strMessage);
+                                }
                                 Trace.LogInf("IMC server is now available");
                                 Trace.LogInf("Leave 'unavailable' status");
                                 SyncUtils.InterlockedAnd(ref tester.m_iStatus, ~(int)EStatus.eStatus_unavailable);
