@@ -79,27 +79,33 @@ namespace Evtenia.Utils.Certificate
             {
                 byte[] distinguishedNameBytes = distinguishedName.RawData;
                 GCHandle pinDistinguishedName = GCHandle.Alloc(distinguishedNameBytes, GCHandleType.Pinned);
-                NativeMethods.CryptoApiBlob distinguishedNameBlob = new NativeMethods.CryptoApiBlob(distinguishedNameBytes.Length, pinDistinguishedName.AddrOfPinnedObject());
-
-                NativeMethods.CryptKeyProviderInformation keyProviderInformation = new NativeMethods.CryptKeyProviderInformation();
-                keyProviderInformation.ContainerName = keyContainerName;
-                keyProviderInformation.KeySpec = 1;
-                keyProviderInformation.ProviderType = 1;
-                keyProviderInformation.Flags = 0x20;
-                keyProviderInformation.ProviderName = "Microsoft Base Cryptographic Provider v1.0";
-
                 IntPtr unmanagedCertificate;
-                unmanagedCertificate = NativeMethods.CertCreateSelfSignCertificate(handle,
-                                                                                   distinguishedNameBlob,
-                                                                                   0,
-                                                                                   keyProviderInformation,
-                                                                                   IntPtr.Zero,
-                                                                                   null,
-                                                                                   ToSystemTime(expiryTime),
-                                                                                   IntPtr.Zero);
+                try
+                {
+                    NativeMethods.CryptoApiBlob distinguishedNameBlob = new NativeMethods.CryptoApiBlob(distinguishedNameBytes.Length, pinDistinguishedName.AddrOfPinnedObject());
 
-                ThrowExceptionIfErrorOccurs(unmanagedCertificate != IntPtr.Zero);
-                pinDistinguishedName.Free();
+                    NativeMethods.CryptKeyProviderInformation keyProviderInformation = new NativeMethods.CryptKeyProviderInformation();
+                    keyProviderInformation.ContainerName = keyContainerName;
+                    keyProviderInformation.KeySpec = 1;
+                    keyProviderInformation.ProviderType = 1;
+                    keyProviderInformation.Flags = 0x20;
+                    keyProviderInformation.ProviderName = "Microsoft Base Cryptographic Provider v1.0";
+
+                    unmanagedCertificate = NativeMethods.CertCreateSelfSignCertificate(handle,
+                                                                                       distinguishedNameBlob,
+                                                                                       0,
+                                                                                       keyProviderInformation,
+                                                                                       IntPtr.Zero,
+                                                                                       null,
+                                                                                       ToSystemTime(expiryTime),
+                                                                                       IntPtr.Zero);
+
+                    ThrowExceptionIfErrorOccurs(unmanagedCertificate != IntPtr.Zero);
+                }
+                finally
+                {
+                    pinDistinguishedName.Free();
+                }
 
                 X509Certificate2 nativeCertificate = new X509Certificate2(unmanagedCertificate);
                 ThrowExceptionIfErrorOccurs(NativeMethods.CertFreeCertificateContext(unmanagedCertificate));
@@ -118,8 +124,15 @@ namespace Evtenia.Utils.Certificate
         {
             X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
             store.Open(OpenFlags.ReadOnly);
-            X509Certificate2Collection certificates = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, distinguishedName, false);
-            return certificates.Count > 0;
+            try
+            {
+                X509Certificate2Collection certificates = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, distinguishedName, false);
+                return certificates.Count > 0;
+            }
+            finally
+            {
+                store.Close();
+            }
         }
 
         public void Dispose()
@@ -139,8 +152,14 @@ namespace Evtenia.Utils.Certificate
 
                 X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
                 store.Open(OpenFlags.ReadWrite);
-                store.Add(certificate);
-                store.Close();
+                try
+                {
+                    store.Add(certificate);
+                }
+                finally
+                {
+                    store.Close();
+                }
             }
         }
 
