@@ -277,7 +277,17 @@ namespace Evtenia.Utils.IMC
                             client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.Custom;
                             client.ClientCredentials.ServiceCertificate.Authentication.CustomCertificateValidator = new CustomX509CertificateValidator(m_appServerPublicKeyCert);
 
-                            ServiceLocation[] svcLocs = client.GetServiceLocations("Evtenia.Dashboard.ECSPlugin.IReceiver");
+                            ServiceLocation[] svcLocs;
+                            try
+                            {
+                                svcLocs = client.GetServiceLocations("Evtenia.Dashboard.ECSPlugin.IReceiver");
+                                client.Close();
+                            }
+                            catch
+                            {
+                                client.Abort();
+                                throw;
+                            }
                             Trace.LogInf(string.Format("Service locator {0} has responded!", serviceLocator));
 
                             foreach (ServiceLocation sl in svcLocs)
