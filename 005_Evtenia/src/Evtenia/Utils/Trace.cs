@@ -129,7 +129,7 @@ namespace Evtenia.Utils
         {
             if(enableLogging == true)
             {
-                LogErr("Exception message [" + exp.Message + "] Stack trace [" + exp.StackTrace.ToString() + "]");
+                LogErr("Exception message [" + exp.Message + "] Stack trace [" + exp.StackTrace + "]");
             }
         }
 
@@ -178,7 +178,7 @@ namespace Evtenia.Utils
                     {
                         lock(indentSpaces)
                         {
-                            indentSpaces.Length = (curIndent - 1) * TabWidth;
+                            indentSpaces.Length = curIndent * TabWidth;
                         }
                     }
 
@@ -283,6 +283,8 @@ namespace Evtenia.Utils
                 {
                     wantIndent = false;
                 }
+
+                rkey.Close();
             }
 
             if (outputToFile)
