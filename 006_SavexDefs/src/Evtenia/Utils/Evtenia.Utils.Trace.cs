@@ -213,7 +213,7 @@ namespace Evtenia.Utils
           {
             lock (indentSpaces)
             {
-              indentSpaces.Length = (newIndent - 1) * TabWidth;
+              indentSpaces.Length = newIndent * TabWidth;
             }
           }
           LogInf(string.Format(CultureInfo.InvariantCulture, "Leaving Scope : {0}", scopeName));
@@ -319,6 +319,8 @@ namespace Evtenia.Utils
         {
           wantIndent = false;
         }
+
+        localMachineRegistryKey.Close();
       }
 
       if (outputToFile)
