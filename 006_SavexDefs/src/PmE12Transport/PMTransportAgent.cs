@@ -125,8 +125,9 @@ namespace PmE12Transport
                             return;
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Trace.LogException(ex);
                         source.Delete();
 
                         return;
