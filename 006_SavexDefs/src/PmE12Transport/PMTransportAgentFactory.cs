@@ -83,7 +83,7 @@ namespace PmE12Transport
                     }
                                     
   
-                    if (strROTInstance == m_strROTInstance)
+                    if (null != m_oProcessor && strROTInstance == m_strROTInstance)
                     {
                         Trace.LogInf("ROT instance matches - no need to reregister.");
                         return;
@@ -131,14 +131,15 @@ namespace PmE12Transport
                 try
                 {
                     m_strROTInstance = m_MMROTHandle.InsertJobIF("SMTP", m_iId, m_oProcessor);
+                    m_bRegistered = true;
                 }
                 catch
                 {
+                    m_strROTInstance = null;
                     Trace.LogInf("Failed to register with MMROT. TODO: Try again with a different number...");
                 }
 
                 Trace.LogInf("ROT Instance:" + m_strROTInstance);
-                m_bRegistered = true;
                 Trace.LogInf("DisplayTable()");
  
                 m_MMROTHandle.DisplayTable();
