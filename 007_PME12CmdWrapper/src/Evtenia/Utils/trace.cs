@@ -211,7 +211,7 @@ namespace Evtenia.Utils
                     {                        
                         lock(indentSpaces)
                         {
-                            indentSpaces.Length = (newIndent - 1) * TabWidth;
+                            indentSpaces.Length = newIndent * TabWidth;
                         }
                     }
 
@@ -298,6 +298,7 @@ namespace Evtenia.Utils
                 {
                     wantIndent = false;
                 }
+                regSettingsKey.Close();
             }
 
             if (outputToFile)
