@@ -128,6 +128,7 @@ namespace ProtocolProcessor
                 catch( Exception exp )
                 {                   
                     Evtenia.Utils.Trace.LogException( exp );
+                    AsyncContext.Complete();
                 }
             }            
         }
