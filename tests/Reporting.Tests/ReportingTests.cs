@@ -185,19 +185,27 @@ public class ReportingTests : IDisposable, PMSnapinLib.IPMSnapin
         SaveFileDialog save = Field<SaveFileDialog>(pane, "saveFileDlg");
         string html = Path.Combine(m_install, "report.htm"), csv = Path.Combine(m_install, "report.csv");
 
+        save.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;   // Mono's dialog starts in, and remembers, a folder that exists
+        Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save);
         foreach (string file in new[] { html, csv })
         {
-            m_handler = form =>
+            m_handler = form =>   // the user picks the file type and name in Mono's dialog and presses Save
             {
-                save.FileName = file;
-                save.FilterIndex = file == html ? 1 : 2;
-                form.DialogResult = DialogResult.OK;
+                ((ComboBox)part("fileTypeComboBox")).SelectedIndex = file == html ? 0 : 1;
+                ((ComboBox)part("fileNameComboBox")).Text = file;
+                ((Button)part("openSaveButton")).PerformClick();
                 return true;
             };
             Field<Button>(pane, "btnExport").PerformClick();
         }
         Assert.Contains("<td>EICAR-Test-File</td><td align=\"right\">1</td>", File.ReadAllText(html));
         Assert.EndsWith("EICAR-Test-File,1", File.ReadAllText(csv).Trim());
+
+        File.WriteAllText(csv, "kept");   // an export whose dialog is cancelled writes nothing
+        m_handler = form => { ((Button)part("cancelButton")).PerformClick(); return true; };
+        Field<Button>(pane, "btnExport").PerformClick();
+        m_handler = null;
+        Assert.Equal("kept", File.ReadAllText(csv));
 
         BrowserEngine engine = BrowserEngine.Into(Field<WebBrowser>(pane, "webBrowser"));
         Field<Button>(pane, "btnPrint").PerformClick();

@@ -483,9 +483,7 @@ namespace PMAdminControls
         {
             try
             {
-                saveFileDlg.ShowDialog();
-
-                if (!string.IsNullOrEmpty(saveFileDlg.FileName.Trim()))
+                if (saveFileDlg.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(saveFileDlg.FileName.Trim()))
                 {
                     // Obtain a writeable stream.
                     using (FileStream fs = (FileStream)saveFileDlg.OpenFile())
