@@ -135,7 +135,7 @@ namespace Evtenia.Utils
         internal static void LogException(Exception exp)
         {
             if (enableLogging)
-                LogErr("Exception message [" + exp.Message + "] Stack trace [" + exp.StackTrace.ToString() + "]");
+                LogErr("Exception message [" + exp.Message + "] Stack trace [" + exp.StackTrace + "]");
         }
 
         private static void WriteLine(string message)

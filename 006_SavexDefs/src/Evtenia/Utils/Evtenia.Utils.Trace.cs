@@ -161,7 +161,7 @@ namespace Evtenia.Utils
     {
       if (enableLogging)
       {
-        LogErr("Exception message [" + exp.Message + "] Stack trace [" + exp.StackTrace.ToString() + "]");
+        LogErr("Exception message [" + exp.Message + "] Stack trace [" + exp.StackTrace + "]");
       }
     }
 

@@ -159,7 +159,7 @@ namespace Evtenia.Utils
                 LogErr("Exception message [" +
                        exp.Message + 
                        "] Stack trace [" + 
-                       exp.StackTrace.ToString() + 
+                       exp.StackTrace + 
                        "]");
             }
         }
