@@ -24,12 +24,12 @@ namespace PMAdminControls
             get { return smtpDataObj; }
         }
 
-        private event PropertyChangedEventHandler pchanged;
+        private event PropertyChangedEventHandler propertyChanged;
         private void TriggerPropertyChanged(string pname)
         {
-            if (null != pchanged)
+            if (null != propertyChanged)
             {
-                pchanged(this, new PropertyChangedEventArgs(pname));
+                propertyChanged(this, new PropertyChangedEventArgs(pname));
             }
         }
 
@@ -37,8 +37,8 @@ namespace PMAdminControls
 
         event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
         {
-            add { pchanged += value; }
-            remove { pchanged -= value; }
+            add { propertyChanged += value; }
+            remove { propertyChanged -= value; }
         }
 
         #endregion

@@ -451,14 +451,14 @@ namespace PMAdminControls
             }
         }
 
-        private EventHandler ck;
+        private EventHandler m_configChanged;
         
         public event EventHandler OnConfigChanged
         {
             [MethodImplAttribute(MethodImplOptions.Synchronized)]
-            add     {   ck += value;      }
+            add     {   m_configChanged += value;      }
             [MethodImplAttribute(MethodImplOptions.Synchronized)]
-            remove  {   ck -= value;      }
+            remove  {   m_configChanged -= value;      }
         }
         
         bool IAdminManager.IsConfigChanged()
@@ -778,9 +778,9 @@ namespace PMAdminControls
         private void InvokeOnConfigChanged()
         {
             Thread.CurrentThread.CurrentUICulture = Thread.CurrentThread.CurrentCulture;
-            if (ck != null)
+            if (m_configChanged != null)
             {
-                ck(this, EventArgs.Empty);
+                m_configChanged(this, EventArgs.Empty);
             }
         }
 

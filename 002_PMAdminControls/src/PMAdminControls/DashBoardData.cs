@@ -135,11 +135,11 @@ namespace PMAdminControls
         }
         
 
-        private event PropertyChangedEventHandler pchanged;
+        private event PropertyChangedEventHandler propertyChanged;
         private void TriggerPropertyChanged(string pname)
-        { if (pchanged != null) pchanged(this, new PropertyChangedEventArgs(pname)); }
+        { if (propertyChanged != null) propertyChanged(this, new PropertyChangedEventArgs(pname)); }
         event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
-        { add { pchanged+=value; } remove { pchanged-=value; } }
+        { add { propertyChanged+=value; } remove { propertyChanged-=value; } }
 
     }
 }

@@ -54,7 +54,7 @@ namespace PMAdminControls
         private NumericUpDown numericUpDown1;
         private Label label13;
         private GroupBox groupBox2;
-        private EventHandler ci;
+        private EventHandler m_dismissed;
         
         
         protected override void Dispose(bool disposing)
@@ -463,7 +463,7 @@ namespace PMAdminControls
             }
             catch (AdminManager.LostServerConnectionException)
             {
-                ci(this, null); 
+                m_dismissed(this, null); 
                 return false;
             }
     
@@ -563,9 +563,9 @@ namespace PMAdminControls
         public event EventHandler OnDismiss
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ci += value; }
+            add { m_dismissed += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ci -= value; }
+            remove { m_dismissed -= value; }
         }
 
         // ISettingsPage Members
@@ -612,7 +612,7 @@ namespace PMAdminControls
             }
             catch (AdminManager.LostServerConnectionException)
             {
-                ci(this, null); 
+                m_dismissed(this, null); 
             }
             catch
             {
@@ -795,7 +795,7 @@ namespace PMAdminControls
             }
             catch (AdminManager.LostServerConnectionException)
             {
-                ci(this, null); 
+                m_dismissed(this, null); 
             }
         }
 

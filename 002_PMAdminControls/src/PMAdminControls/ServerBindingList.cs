@@ -108,8 +108,8 @@ namespace PMAdminControls
                         int insertIndex = Items.Count - 1;
                         for (int i = 0; i < Items.Count - 1; ++i)
                         {
-                            int hack = (i < e.NewIndex ? i : i + 1);
-                            if (sorts.Compare(Items[e.NewIndex], Items[hack]) < 0)
+                            int otherIndex = (i < e.NewIndex ? i : i + 1);
+                            if (sorts.Compare(Items[e.NewIndex], Items[otherIndex]) < 0)
                             {
                                 insertIndex = i;  // allow for item being removed and re-inserted
                                 break;

@@ -306,7 +306,7 @@ namespace PMAdminControls
         }
 
         // loading additional data
-        private event EventHandler ladchanged;
+        private event EventHandler loadingAdditionalDataChanged;
         public event EventHandler LoadingAdditionalDataChanged
         {
             add 
@@ -320,7 +320,7 @@ namespace PMAdminControls
                     LogErr("couldn't log due to exception");
                 }
 
-                ladchanged += value;
+                loadingAdditionalDataChanged += value;
             }
             remove
             {
@@ -333,7 +333,7 @@ namespace PMAdminControls
                     LogErr("couldn't log due to exception");
                 }
 
-                ladchanged -= value;
+                loadingAdditionalDataChanged -= value;
             }
         }
         private bool loadingAdditionalData = false;
@@ -510,22 +510,22 @@ namespace PMAdminControls
             return null;
         }
 
-        private event PropertyChangedEventHandler pchanged;
+        private event PropertyChangedEventHandler propertyChanged;
         protected void TriggerPropertyChanged(string pname)
         {
             Action act = delegate()
                 {
                     string pn = pname;
-                    if (pchanged != null)
+                    if (propertyChanged != null)
                     {
                         using (new Scope("Raising PropertyChanged event for " + pn))
                         {
-                            pchanged(this, new PropertyChangedEventArgs(pn));
+                            propertyChanged(this, new PropertyChangedEventArgs(pn));
                         }
                     }
 
                     EventHandler h;
-                    h = pn == "LoadingAdditionalData" ? ladchanged : GetChangedHandlers(pn + "Changed");
+                    h = pn == "LoadingAdditionalData" ? loadingAdditionalDataChanged : GetChangedHandlers(pn + "Changed");
                     if (h != null)
                     {
                         using (new Scope("Raising " + pn + "Changed event"))
@@ -559,7 +559,7 @@ namespace PMAdminControls
                     LogErr("couldn't log due to exception");
                 }
 
-                pchanged += value;
+                propertyChanged += value;
             }
             remove
             {
@@ -572,28 +572,28 @@ namespace PMAdminControls
                     LogErr("couldn't log due to exception");
                 }
 
-                pchanged -= value;
+                propertyChanged -= value;
             }
         }
     }
 
     internal class ServerListData<PerServerAdditionalData> : ServerListData
     {
-        private PerServerAdditionalData psad;
+        private PerServerAdditionalData additionalData;
         public event EventHandler AdditionalDataChanged;
 
         public PerServerAdditionalData AdditionalData
         {
             get
             {
-                return psad;
+                return additionalData;
             }
         }
 
         public void SwapAdditionalData(ref PerServerAdditionalData alternateData)
         {
-            PerServerAdditionalData tmp = this.psad;
-            this.psad = alternateData;
+            PerServerAdditionalData tmp = this.additionalData;
+            this.additionalData = alternateData;
             alternateData = tmp;
             TriggerPropertyChanged("AdditionalData");
         }
@@ -601,20 +601,20 @@ namespace PMAdminControls
 
     internal class ServerListData<PerServerAdditionalData, PerServerBusinessObject> : ServerListData<PerServerAdditionalData> where PerServerBusinessObject : BusinessObject<PerServerAdditionalData>, new()
     {
-        private PerServerBusinessObject psbo;
+        private PerServerBusinessObject businessObject;
         public event EventHandler AdditionalBusinessObjectChanged;
 
         public ServerListData()
         {
-            this.psbo = default(PerServerBusinessObject) != null ? default(PerServerBusinessObject) : new PerServerBusinessObject();
-            psbo.Owner = this;
+            this.businessObject = default(PerServerBusinessObject) != null ? default(PerServerBusinessObject) : new PerServerBusinessObject();
+            businessObject.Owner = this;
         }
 
         public PerServerBusinessObject AdditionalBusinessObject
         {
             get
             {
-                return psbo;
+                return businessObject;
             }
         }
     }
