@@ -199,9 +199,9 @@ namespace PMAdminControls
                     Manipulations.HideRowOfControl(tableLayoutPanel3, lblUnavailable);
                     Manipulations.ShowRowOfControlAutoSize(tableLayoutPanel3, countsVsGraphs);
 
-                    bool smtpCapable = curr.Capabilities != null && 0 != ((int)curr.Capabilities.Value & 4);
-                    bool exchangeCapable = curr.Capabilities != null && 0 != ((int)curr.Capabilities.Value & 16);
-                    bool isAntiSpamCapable = curr.Capabilities != null && 0 != ((int)curr.Capabilities.Value & 2);
+                    bool smtpCapable = curr.Capabilities != null && 0 != (curr.Capabilities.Value & autoconfigLib.PMX_CAPS.PMX_CAPS_SMTP);
+                    bool exchangeCapable = curr.Capabilities != null && 0 != (curr.Capabilities.Value & autoconfigLib.PMX_CAPS.PMX_CAPS_EXCHANGE);
+                    bool isAntiSpamCapable = curr.Capabilities != null && 0 != (curr.Capabilities.Value & autoconfigLib.PMX_CAPS.PMX_CAPS_ANTI_SPAM);
 
                     if (exchangeCapable)
                     {
@@ -1105,8 +1105,8 @@ namespace PMAdminControls
         {
             using (new Trace.LogFuncScope())
             {
-                bool smtpCapable = curr.Capabilities != null && 0 != ((int)curr.Capabilities.Value & 4);
-                bool exchangeCapable = curr.Capabilities != null && 0 != ((int)curr.Capabilities.Value & 16);
+                bool smtpCapable = curr.Capabilities != null && 0 != (curr.Capabilities.Value & autoconfigLib.PMX_CAPS.PMX_CAPS_SMTP);
+                bool exchangeCapable = curr.Capabilities != null && 0 != (curr.Capabilities.Value & autoconfigLib.PMX_CAPS.PMX_CAPS_EXCHANGE);
                 const bool quarCapable = true;
 
                 if (smtpCapable)
@@ -1241,7 +1241,7 @@ namespace PMAdminControls
 
         private void GetMSVGraphData(GroupMemberServer svr, ServerListData<DashBoardData, DashboardBusinessObject> curr, DashBoardData new_data)
         {
-            bool smtpCapable = curr.Capabilities != null && 0 != ((int)curr.Capabilities.Value & 4);
+            bool smtpCapable = curr.Capabilities != null && 0 != (curr.Capabilities.Value & autoconfigLib.PMX_CAPS.PMX_CAPS_SMTP);
             if (smtpCapable)
             {
                 // message info as graphs, one per hour
