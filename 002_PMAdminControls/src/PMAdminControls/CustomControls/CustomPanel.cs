@@ -22,12 +22,10 @@ namespace PMAdminControls.CustomControls
 
             Graphics g = e.Graphics;
 
-            GraphicsPath p = new GraphicsPath();
             Pen pen = new Pen(Color.Transparent);
             Brush b = pen.Brush;
 
-            p.Dispose();
-            p = DrawRoundRect(e.Graphics, pen, 0, 0, this.Width, this.Height, 1);
+            GraphicsPath p = DrawRoundRect(e.Graphics, pen, 0, 0, this.Width, this.Height, 1);
 
             Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
 
