@@ -497,11 +497,12 @@ namespace PMAdminControls
         }
 
 
+        /// <summary>The handlers of an XChanged event: its own field, or the private field that an event with accessors keeps (loadingAdditionalDataChanged).</summary>
         private EventHandler GetChangedHandlers(string eventName)
         {
             for (Type t = this.GetType(); t != null; t = t.BaseType)
             {
-                System.Reflection.FieldInfo f = t.GetField(eventName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                System.Reflection.FieldInfo f = t.GetField(eventName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.IgnoreCase);
                 if (f != null)
                 {
                     return f.GetValue(this) as EventHandler;
@@ -525,7 +526,7 @@ namespace PMAdminControls
                     }
 
                     EventHandler h;
-                    h = pn == "LoadingAdditionalData" ? loadingAdditionalDataChanged : GetChangedHandlers(pn + "Changed");
+                    h = GetChangedHandlers(pn + "Changed");
                     if (h != null)
                     {
                         using (new Scope("Raising " + pn + "Changed event"))
