@@ -58,6 +58,11 @@ namespace IMC.Tests
             Assert.Equal(details.ProductIdentity.ToString(), guid);
             Assert.Equal("PME", details.ProductType);
             Assert.Equal("CN=GroupwareCertificate-XXXXXX", new System.Security.Cryptography.X509Certificates.X509Certificate2(details.PublicKey.PublicKeyCertificate).Subject);
+            using (RegistryKey imc = Registry.LocalMachine.OpenSubKey(Installer.ProductKey + "\\" + Cluster + "\\IMC"))
+            {
+                // the private key is kept encrypted, not as its plain XML
+                Assert.DoesNotContain("<D>", System.Text.Encoding.UTF8.GetString(Assert.IsType<byte[]>(imc.GetValue("PMPrivateKey"))));
+            }
 
             m_server.Unregister(m_productUrl);
             Assert.False(Registered());

@@ -128,7 +128,9 @@ namespace Evtenia.Utils.IMC
                         m_pmPublicKeyCert = new X509Certificate2((byte[])imcRegKey.GetValue("PMPublicKeyCert"));
                         Trace.LogInf("Product public key certificate read from registry successfully");
 
-                        string pmPrivKey = (string)imcRegKey.GetValue("PMPrivateKey");
+                        // Saved encrypted for this account (a registration saved before as plain text is still read).
+                        object savedPrivKey = imcRegKey.GetValue("PMPrivateKey");
+                        string pmPrivKey = savedPrivKey as string ?? System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect((byte[])savedPrivKey, null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
                         Trace.LogInf("Product private key read from registry successfully");
 
                         // Restore the key into the public key cert. This is done because X509Certificate2.PrivateKey is not serializable.
@@ -483,7 +485,7 @@ namespace Evtenia.Utils.IMC
                         imcRegKey.SetValue("IMCDashboardSvcLocation", "", RegistryValueKind.String);
                         imcRegKey.SetValue("AppServerPublicKeyCert", appServerPubKeyCert, RegistryValueKind.Binary);
                         imcRegKey.SetValue("PMPublicKeyCert", pmPublicKeyCert.GetRawCertData(), RegistryValueKind.Binary);
-                        imcRegKey.SetValue("PMPrivateKey", pmPrivateKeyCert.PrivateKey.ToXmlString(true), RegistryValueKind.String);
+                        imcRegKey.SetValue("PMPrivateKey", System.Security.Cryptography.ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(pmPrivateKeyCert.PrivateKey.ToXmlString(true)), null, System.Security.Cryptography.DataProtectionScope.CurrentUser), RegistryValueKind.Binary);
                         imcRegKey.Close();
 
                         // Update in-memory copy of cached registration information
