@@ -180,6 +180,7 @@ public class ReportingTests : IDisposable, PMSnapinLib.IPMSnapin
     public void C13_ExportAsHtmlAndCsvAndPrint()
     {
         Logged(DateTime.Now, Environment.MachineName, "Virus", "EICAR-Test-File");
+        Logged(DateTime.Now, Environment.MachineName, "Virus", "W32/Bad, \"B\"");
         ReportingPane pane = Show();
         Generate(pane, 3, 6, 2, 4, DateTime.Today, DateTime.Today);       // top viruses, table
         SaveFileDialog save = Field<SaveFileDialog>(pane, "saveFileDlg");
@@ -199,7 +200,8 @@ public class ReportingTests : IDisposable, PMSnapinLib.IPMSnapin
             Field<Button>(pane, "btnExport").PerformClick();
         }
         Assert.Contains("<td>EICAR-Test-File</td><td align=\"right\">1</td>", File.ReadAllText(html));
-        Assert.EndsWith("EICAR-Test-File,1", File.ReadAllText(csv).Trim());
+        Assert.Contains(Environment.NewLine + "EICAR-Test-File,1" + Environment.NewLine, File.ReadAllText(csv));
+        Assert.EndsWith(Environment.NewLine + "\"W32/Bad, \"\"B\"\"\",1", File.ReadAllText(csv).Trim());   // a comma or quote stays in its field
 
         File.WriteAllText(csv, "kept");   // an export whose dialog is cancelled writes nothing
         m_handler = form => { ((Button)part("cancelButton")).PerformClick(); return true; };

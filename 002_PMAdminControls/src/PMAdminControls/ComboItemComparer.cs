@@ -11,6 +11,10 @@ namespace PMAdminControls
 			{
 				return -1;
 			}
+			else if (((ComboItem)x).sortOrder == ((ComboItem)y).sortOrder)
+			{
+				return 0;
+			}
 			else
 			{
 				return 1;

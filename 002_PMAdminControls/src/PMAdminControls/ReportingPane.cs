@@ -553,11 +553,11 @@ namespace PMAdminControls
                 //Column_headers
                 int reportedColumns = arrReport.GetUpperBound(0);
                 //No separator for the first column header
-                tWriter.Write(rptMetaData.arrColumnHeaders[0].ToString());
+                tWriter.Write(CsvField(rptMetaData.arrColumnHeaders[0].ToString()));
                 //Add a leading separator for rest of the columns
                 for (int dataCol = 1; dataCol <= reportedColumns; dataCol++)
                 {
-                    tWriter.Write(comma + string.Format(rptMetaData.arrColumnHeaders[dataCol].ToString(), strCsvUnits));
+                    tWriter.Write(comma + CsvField(string.Format(rptMetaData.arrColumnHeaders[dataCol].ToString(), strCsvUnits)));
 
                 }
 
@@ -567,11 +567,11 @@ namespace PMAdminControls
                 for (int dataRow = 0; dataRow <= reportedRows; dataRow++)
                 {
                     //No separator for the first element
-                    tWriter.Write(RenderCell(arrReport[0, dataRow], rptMetaData.arrCellRenderPrefs[0], rptMetaData.columnUnits[0], false));
+                    tWriter.Write(CsvField(RenderCell(arrReport[0, dataRow], rptMetaData.arrCellRenderPrefs[0], rptMetaData.columnUnits[0], false)));
                     //Add a leading separator for rest of the elements
                     for (int dataCol = 1; dataCol <= reportedColumns; dataCol++)
                     {
-                        tWriter.Write(comma + RenderCell(arrReport[dataCol, dataRow], rptMetaData.arrCellRenderPrefs[dataCol], rptMetaData.columnUnits[dataCol], false));
+                        tWriter.Write(comma + CsvField(RenderCell(arrReport[dataCol, dataRow], rptMetaData.arrCellRenderPrefs[dataCol], rptMetaData.columnUnits[dataCol], false)));
 
                     }
 
@@ -579,6 +579,12 @@ namespace PMAdminControls
                 }
 
             }
+        }
+
+        /// <summary>A CSV field as it is written: quoted, its quotes doubled, when it holds a separator, quote or line break.</summary>
+        private static string CsvField(string field)
+        {
+            return field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? field : "\"" + field.Replace("\"", "\"\"") + "\"";
         }
 
         private void ExportReportAsHTML(FileStream fs, bool bExportTable, bool temporary)
@@ -1728,7 +1734,7 @@ namespace PMAdminControls
 
                 if ((int)rptMetaData.arrCellRenderPrefs[rptMetaData_arrCellRenderPrefs_Length - 1] == (int)ReportManagerLib.EDisplayType.eDisplayPercent)
                 {
-                    chartArea1.AxisY.LabelStyle.Format = "P0";
+                    chartArea1.AxisY.LabelStyle.Format = "0'%'";   // the values are already percentages
                 }
                 else
                 {
