@@ -136,6 +136,19 @@ public class DirectoryServerTests : ConsoleFixture, IClassFixture<Slapd>
         Assert.Equal("Alice Ldap,Bob Ldap", members(objects[3]));
     }
 
+    [Fact]
+    public void SyncProgressStopsAtOnceAndStartsAgainAtItsInterval()
+    {
+        // the sync stops the progress dialog around its confirmation and starts it again
+        ProgressDialogHandler progress = new ProgressDialogHandler { SlowDownFactor = 4 };
+        progress.StartProgressDialog();
+        System.Threading.Thread.Sleep(700);   // the steps have grown: 400 ms, then 1600 ms
+        Stopwatch stopping = Stopwatch.StartNew();
+        progress.StopProgressDialog();
+        Assert.True(stopping.ElapsedMilliseconds < 500, stopping.ElapsedMilliseconds + " ms");
+        Assert.Equal(100u, progress.Intervalms);
+    }
+
     [Theory]
     [InlineData("txtServerPort", "1", "DIR_SVR_ERR_CONN")]
     [InlineData("txtBaseDN", "dc=nowhere,dc=org", "DIR_SVR_ERR_BASEDN")]

@@ -28,6 +28,7 @@ namespace PMAdminControls
             if (m_workerThread == null)
             {
                 m_bShutdown = false;
+                m_shutdownEvent.Reset();
                 m_workerThread = new Thread(new ThreadStart(this.NewUIThread));
                 m_workerThread.Start();
             }
@@ -39,6 +40,7 @@ namespace PMAdminControls
             if (m_workerThread != null)
             {
                 m_bShutdown = true;
+                m_shutdownEvent.Set();
                 m_workerThread.Join();
                 m_workerThread = null;
             }
@@ -97,15 +99,14 @@ namespace PMAdminControls
             pg.Message = m_strText;
             pg.Show();
 
-            float fInterval = 0;
+            float fInterval = m_uiIntervalms;
 
             while (!m_bShutdown)
             {            
-                fInterval = (float)m_uiIntervalms * m_fSlowDownFactor;
-                m_uiIntervalms = (uint)fInterval;
+                fInterval = fInterval * m_fSlowDownFactor;
                 pg.Advance(m_uiProgressStep);
                 pg.Update();
-                Thread.Sleep((int)m_uiIntervalms);
+                m_shutdownEvent.WaitOne((int)fInterval);
             }
             pg.Close();
         }
@@ -131,6 +132,9 @@ namespace PMAdminControls
 
         // Der Thread beenden
         private bool m_bShutdown;
+
+        // Weckt den Arbeitsthread beim Beenden aus seiner Wartezeit
+        private readonly ManualResetEvent m_shutdownEvent = new ManualResetEvent(false);
         
     	#endregion 
     }
