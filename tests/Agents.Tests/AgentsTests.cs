@@ -75,6 +75,23 @@ public class AgentsTests : IDisposable
         Assert.True(d.ConnectCompleted);
     }
 
+    [Fact]
+    public void E1_AStartThatFailedIsMadeAgainOnceTheConfigurationReads()
+    {
+        string saved = Path.Combine(ServiceData.DataPath, "config", "SMTPConfig.xml");
+        Directory.CreateDirectory(Path.GetDirectoryName(saved));
+        File.WriteAllText(saved, "unreadable");
+        using (TransportHost host = new TransportHost())
+        {
+            Assert.Null(host.Deliver(new MemoryStream(Sample("clean.eml")), "192.0.2.10", "alice@example.com", new[] { "bob@example.org" }).Rejected);
+            File.Delete(saved);
+            Delivery d = null;
+            for (int connection = 0; connection < 3 && (d == null || d.Rejected == null); connection++)
+                d = host.Deliver(new MemoryStream(Sample("clean.eml")), "192.0.2.10", "alice@example.com", new[] { "bob@example.org" });
+            Assert.Equal("554 Access denied", d.Rejected?.ToString());
+        }
+    }
+
     [Theory]
     [InlineData("192.0.2.0", true)]
     [InlineData("192.0.2.255", true)]

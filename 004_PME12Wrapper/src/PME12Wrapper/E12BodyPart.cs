@@ -210,7 +210,9 @@ namespace PME12Wrapper
             return null;
 
           contents = new byte[i];
-          sbody.Read(contents, 0, i);
+          int read = 0, n;
+          while (read < i && (n = sbody.Read(contents, read, i - read)) > 0)
+            read += n;
 
           return contents;
         }
@@ -473,12 +475,14 @@ namespace PME12Wrapper
           using (sbody)
           {
             bybuff = new byte[sbody.Length];
-            sbody.Read(bybuff, 0, (int)sbody.Length);
+            int read = 0, n;
+            while (read < bybuff.Length && (n = sbody.Read(bybuff, read, bybuff.Length - read)) > 0)
+              read += n;
             string strCharset = ((PMPolicyEngineLib.IPMBodyPart)this).Charset;
             if (strCharset.Length == 0)
               strCharset = "us-ascii";
 
-            return System.Text.Encoding.GetEncoding(strCharset).GetString(bybuff);
+            return CharsetEncoding(strCharset).GetString(bybuff);
           }
         }
       }
@@ -499,7 +503,7 @@ namespace PME12Wrapper
             if (strCharset.Length == 0)
               strCharset = "us-ascii";
 
-            bybuff = System.Text.Encoding.GetEncoding(strCharset).GetBytes(value);
+            bybuff = CharsetEncoding(strCharset).GetBytes(value);
             sbody.Write(bybuff, 0, bybuff.Length);
             sbody.Flush();
           }
@@ -510,6 +514,19 @@ namespace PME12Wrapper
     #endregion
 
     #endregion
+
+    /// <summary>The encoding a charset label names; us-ascii, as for a part that names none, where this runtime has no such encoding.</summary>
+    static System.Text.Encoding CharsetEncoding(string strCharset)
+    {
+      try
+      {
+        return System.Text.Encoding.GetEncoding(strCharset);
+      }
+      catch (ArgumentException)
+      {
+        return System.Text.Encoding.ASCII;
+      }
+    }
 
     #region private fields
 

@@ -277,7 +277,14 @@ namespace PME12Wrapper
                 }
 
                 IE12Message pmmsg = new E12Message();
-                pmmsg.InitialiseMessage(m_MimeDocument /*Initially is the original message*/);
+                MimeDocument copy = new MimeDocument();
+                using (System.IO.Stream mimeStream = new System.IO.MemoryStream())
+                {
+                    m_MimeDocument.WriteTo(mimeStream);
+                    mimeStream.Position = 0;
+                    copy.Load(mimeStream, CachingMode.Copy);
+                }
+                pmmsg.InitialiseMessage(copy /*Initially a copy of the original message*/);
                 return (IPMMessage)pmmsg;
             }
 

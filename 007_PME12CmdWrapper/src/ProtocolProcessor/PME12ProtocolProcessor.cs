@@ -61,6 +61,7 @@ namespace ProtocolProcessor
                 catch( Exception exp )
                 {
                     Evtenia.Utils.Trace.LogException( exp );
+                    throw;
                 }
             }
         }
