@@ -553,11 +553,11 @@ namespace PMAdminControls
                 //Column_headers
                 int reportedColumns = arrReport.GetUpperBound(0);
                 //No separator for the first column header
-                tWriter.Write(CsvField(rptMetaData.arrColumnHeaders[0].ToString()));
+                tWriter.Write(StrFormat.FormatToDelimtedValuesFileStyle(rptMetaData.arrColumnHeaders[0].ToString(), comma));
                 //Add a leading separator for rest of the columns
                 for (int dataCol = 1; dataCol <= reportedColumns; dataCol++)
                 {
-                    tWriter.Write(comma + CsvField(string.Format(rptMetaData.arrColumnHeaders[dataCol].ToString(), strCsvUnits)));
+                    tWriter.Write(comma + StrFormat.FormatToDelimtedValuesFileStyle(string.Format(rptMetaData.arrColumnHeaders[dataCol].ToString(), strCsvUnits), comma));
 
                 }
 
@@ -567,11 +567,11 @@ namespace PMAdminControls
                 for (int dataRow = 0; dataRow <= reportedRows; dataRow++)
                 {
                     //No separator for the first element
-                    tWriter.Write(CsvField(RenderCell(arrReport[0, dataRow], rptMetaData.arrCellRenderPrefs[0], rptMetaData.columnUnits[0], false)));
+                    tWriter.Write(StrFormat.FormatToDelimtedValuesFileStyle(RenderCell(arrReport[0, dataRow], rptMetaData.arrCellRenderPrefs[0], rptMetaData.columnUnits[0], false), comma));
                     //Add a leading separator for rest of the elements
                     for (int dataCol = 1; dataCol <= reportedColumns; dataCol++)
                     {
-                        tWriter.Write(comma + CsvField(RenderCell(arrReport[dataCol, dataRow], rptMetaData.arrCellRenderPrefs[dataCol], rptMetaData.columnUnits[dataCol], false)));
+                        tWriter.Write(comma + StrFormat.FormatToDelimtedValuesFileStyle(RenderCell(arrReport[dataCol, dataRow], rptMetaData.arrCellRenderPrefs[dataCol], rptMetaData.columnUnits[dataCol], false), comma));
 
                     }
 
@@ -579,12 +579,6 @@ namespace PMAdminControls
                 }
 
             }
-        }
-
-        /// <summary>A CSV field as it is written: quoted, its quotes doubled, when it holds a separator, quote or line break.</summary>
-        private static string CsvField(string field)
-        {
-            return field.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? field : "\"" + field.Replace("\"", "\"\"") + "\"";
         }
 
         private void ExportReportAsHTML(FileStream fs, bool bExportTable, bool temporary)

@@ -277,14 +277,8 @@ namespace PME12Wrapper
                 }
 
                 IE12Message pmmsg = new E12Message();
-                MimeDocument copy = new MimeDocument();
-                using (System.IO.Stream mimeStream = new System.IO.MemoryStream())
-                {
-                    m_MimeDocument.WriteTo(mimeStream);
-                    mimeStream.Position = 0;
-                    copy.Load(mimeStream, CachingMode.Copy);
-                }
-                pmmsg.InitialiseMessage(copy /*Initially a copy of the original message*/);
+                pmmsg.InitialiseMessage(m_MimeDocument /*Initially is the original message*/);
+                ((IPMMessage)pmmsg).PutContents(((IPMMessage)this).GetContents(-1));   // then a copy of it, with a document of its own
                 return (IPMMessage)pmmsg;
             }
 
